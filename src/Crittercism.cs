@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Crittercism : MonoBehaviour 
+{
+
+    /// <summary>
+    /// Android only: needs the Java class in the build. Each call creates a new AndroidJavaClass.
+    /// </summary>
+    public bool Initialize(string app_id)
+    {
+        AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
+        return cls.CallStatic<bool>("initCrittercism", app_id);
+    }
+
+    public bool CrashTest()
+    {
+        Application.CancelQuit();
+        AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
+        return cls.CallStatic<bool>("testCrash");
+    }
+}
