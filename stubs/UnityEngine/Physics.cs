@@ -1,0 +1,149 @@
+// Stand-in for Unity's physics and camera: box colliders placed by their transforms, raycasts
+// along +z, rigidbodies that fall with gravity (no collision response) and trigger enters; an
+// orthographic camera with one world unit per screen pixel.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+
+		internal bool Live { get { return enabled && !destroyed && gameObject.InScene && gameObject.activeInHierarchy; } }
+
+		internal bool Contains(Vector3 point)
+		{
+			Bounds b = bounds;
+			return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y;
+		}
+
+		internal bool Overlaps(Collider other)
+		{
+			Bounds a = bounds, b = other.bounds;
+			return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
+		}
+
+		/// <summary>
+		/// Hits where the ray's x,y lies in the box; the distance runs to the box's front face.
+		/// </summary>
+		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit();
+			if (!Live || !Contains(ray.origin)) return false;
+			float distance = bounds.min.z - ray.origin.z;
+			if (distance < 0 || distance > maxDistance) return false;
+			hitInfo = new RaycastHit { distance = distance, collider = this, point = new Vector3(ray.origin.x, ray.origin.y, bounds.min.z) };
+			return true;
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = Vector3.zero;
+		public Vector3 size = Vector3.one;
+
+		public override Bounds bounds
+		{
+			get
+			{
+				Vector3 scale = transform.lossyScale;
+				Vector3 s = Vector3.Scale(scale, size);
+				return new Bounds(transform.position + Vector3.Scale(scale, center), new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z)));
+			}
+		}
+	}
+
+	/// <summary>
+	/// Each step its velocity grows by gravity and moves the body; a body at rest with no gravity
+	/// falls asleep until woken.
+	/// </summary>
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		private bool sleeping;
+
+		public bool IsSleeping() { return sleeping; }
+		public void WakeUp() { sleeping = false; }
+
+		internal void Step(float dt)
+		{
+			if (sleeping) return;
+			velocity += Physics.gravity * dt;
+			transform.position += velocity * dt;
+			sleeping = velocity == Vector3.zero && Physics.gravity == Vector3.zero;
+		}
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+
+		private static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+		internal static IEnumerable<Collider> Colliders()
+		{
+			return Engine.Scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.Live);
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity); }
+
+		public static bool Raycast(Ray ray, float maxDistance) { return Raycast(ray, out RaycastHit hit, maxDistance); }
+
+		/// <summary>Hits the nearest (lowest z) box under the ray's x,y.</summary>
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		{
+			hitInfo = new RaycastHit();
+			bool found = false;
+			foreach (Collider c in Colliders())
+				if (c.Raycast(ray, out RaycastHit hit, maxDistance) && (!found || hit.distance < hitInfo.distance))
+				{
+					hitInfo = hit;
+					found = true;
+				}
+			return found;
+		}
+
+		/// <summary>Moves the bodies; a body's box that starts to overlap a trigger box tells both objects.</summary>
+		internal static void Simulate(float dt)
+		{
+			List<Rigidbody> bodies = Engine.Scene.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList();
+			foreach (Rigidbody body in bodies) body.Step(dt);
+			List<Collider> triggers = Colliders().Where(c => c.isTrigger).ToList();
+			foreach (Rigidbody body in bodies)
+			{
+				Collider own = body.collider;
+				if (own == null || !own.Live) continue;
+				foreach (Collider trigger in triggers)
+				{
+					if (trigger == own) continue;
+					bool now = own.Overlaps(trigger);
+					if (now && touching.Add((own, trigger)))
+					{
+						own.gameObject.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
+						trigger.gameObject.SendMessage("OnTriggerEnter", own, SendMessageOptions.DontRequireReceiver);
+					}
+					else if (!now) touching.Remove((own, trigger));
+				}
+			}
+		}
+	}
+
+	public class Camera : Behaviour
+	{
+		/// <summary>The first camera in the scene.</summary>
+		public static Camera main { get { return Engine.Scene.SelectMany(o => o.components.OfType<Camera>()).FirstOrDefault(); } }
+
+		public Vector3 ScreenToWorldPoint(Vector3 position) { return new Vector3(position.x, position.y, 0f); }
+
+		/// <summary>A ray along +z that starts in front of every collider.</summary>
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			float front = Physics.Colliders().Select(c => c.bounds.min.z).DefaultIfEmpty(0f).Min();
+			return new Ray(new Vector3(position.x, position.y, front - 1f), new Vector3(0, 0, 1));
+		}
+	}
+}
