@@ -1,0 +1,6 @@
+/// <summary>
+/// A hidden object's data; HOItem only keeps it.
+/// </summary>
+public class Item
+{
+}
