@@ -77,6 +77,7 @@ public class ControllerMiniGame : MonoBehaviour
 		if (isPaused)
 		{
 			dialogSkip.Hide();
+			disabled = true;
 			dialogLoading.target = gameObject;
 			dialogLoading.message = "LoadBack";
 			dialogLoading.Show();
@@ -142,6 +143,7 @@ public class ControllerMiniGame : MonoBehaviour
 		SoundManager.PlayClick();
 		
 		dialogComplete.Hide();
+		disabled = true;
 		dialogLoading.target = gameObject;
 		dialogLoading.message = "LoadRestart";
 		dialogLoading.Show();
