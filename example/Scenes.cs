@@ -1,0 +1,124 @@
+// The example's scene builders, one per scene name, registered with the engine stand-in so that
+// Application.LoadLevel builds them. Each builds what the scene's scripts expect in their fields.
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void RegisterAll()
+	{
+		Engine.Register(MiniGame.TIC_TAC_TOE.scene, TicTacToe);
+		Engine.Register("SceneBanner", Banner);
+	}
+
+	public static GameObject Obj(string name, Transform parent, float x, float y, float z)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent;
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	public static BoxCollider Box(GameObject go, float width, float height)
+	{
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(width, height, 1f);
+		return box;
+	}
+
+	public static tk2dSprite Sprite(GameObject go, string name)
+	{
+		go.AddComponent<MeshRenderer>();
+		tk2dSprite sprite = go.AddComponent<tk2dSprite>();
+		sprite.SetSprite(name);
+		return sprite;
+	}
+
+	public static tk2dTextMesh Text(GameObject go, string text)
+	{
+		tk2dTextMesh mesh = go.AddComponent<tk2dTextMesh>();
+		mesh.text = text;
+		return mesh;
+	}
+
+	/// <summary>
+	/// The camera and the sound, music and touch players that every scene holds.
+	/// </summary>
+	public static void Common()
+	{
+		Obj("Camera", null, 384, 512, -100).AddComponent<Camera>();
+		GameObject sound = Obj("SoundManager", null, 0, 0, 0);
+		sound.AddComponent<AudioSource>();
+		SoundManager sounds = sound.AddComponent<SoundManager>();
+		sounds.click = new AudioClip("click");
+		sounds.win = new AudioClip("win");
+		sounds.step = new AudioClip("step");
+		sounds.error = new AudioClip("error");
+		GameObject music = Obj("MusicManager", null, 0, 0, 0);
+		music.AddComponent<AudioSource>();
+		MusicManager musics = music.AddComponent<MusicManager>();
+		musics.music = new AudioClip("main_theme");
+		musics.musicMini = new AudioClip("mini_theme");
+		Obj("TouchController", null, 0, 0, 0).AddComponent<TouchController>();
+	}
+
+	/// <summary>
+	/// A full-screen dialog in front of the scene, hidden until shown.
+	/// </summary>
+	public static ControllerCommonDialog Dialog(string name)
+	{
+		GameObject go = Obj(name, null, 384, 512, -50);
+		Box(go, 768, 1024);
+		go.SetActive(false);
+		return go.AddComponent<ControllerCommonDialog>();
+	}
+
+	/// <summary>
+	/// The shared pieces of a mini-game scene: the common players, the controller on a board object
+	/// named "Game" whose collider covers the screen, the four dialogs and solvedText.
+	/// </summary>
+	public static T Shell<T>() where T : ControllerMiniGame, new()
+	{
+		Common();
+		GameObject board = Obj("Game", null, 384, 512, 0);
+		Box(board, 768, 1024);
+		T game = board.AddComponent<T>();
+		game.dialogSkip = Dialog("DialogSkip");
+		game.dialogRestart = Dialog("DialogRestart");
+		game.dialogComplete = Dialog("DialogComplete");
+		game.dialogLoading = Dialog("DialogLoading");
+		game.solvedText = Text(Obj("SolvedText", game.dialogComplete.transform, 0, 200, -1), string.Empty);
+		return game;
+	}
+
+	/// <summary>
+	/// Cell i, j (column, row) is centred at screen (234 + 150 i, 662 - 150 j).
+	/// </summary>
+	public static void TicTacToe()
+	{
+		MiniGameTicTacToe game = Shell<MiniGameTicTacToe>();
+		game.parent = Obj("Board", null, 384, 512, -1).transform;
+		TicTacToeSprite[][] columns = { game.sprites0 = new TicTacToeSprite[3], game.sprites1 = new TicTacToeSprite[3], game.sprites2 = new TicTacToeSprite[3] };
+		for (int i = 0; i < 3; i++)
+		{
+			for (int j = 0; j < 3; j++)
+			{
+				GameObject cell = Obj("Cell_" + i + "_" + j, game.parent, -150 + 150 * i, 150 - 150 * j, 0);
+				Sprite(cell, string.Empty);
+				Box(cell, 140, 140);
+				TicTacToeSprite sprite = columns[i][j] = cell.AddComponent<TicTacToeSprite>();
+				sprite.i = i;
+				sprite.j = j;
+				sprite.game = game;
+			}
+		}
+		game.animeLine = Obj("Line", game.parent, 0, 0, -5);
+		game.animeLine.AddComponent<TrailRenderer>().enabled = false;
+		game.animeLine.SetActive(false);
+	}
+
+	public static void Banner()
+	{
+		Obj("Camera", null, 384, 512, -100).AddComponent<Camera>();
+		Obj("Banner", null, 384, 512, 0).AddComponent<BannerController>();
+	}
+}
