@@ -7,6 +7,7 @@ public static class Scenes
 	public static void RegisterAll()
 	{
 		Engine.Register(MiniGame.TIC_TAC_TOE.scene, TicTacToe);
+		Engine.Register(MiniGame.LIGHTS_OUT.scene, LightsOut);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -114,6 +115,20 @@ public static class Scenes
 		game.animeLine = Obj("Line", game.parent, 0, 0, -5);
 		game.animeLine.AddComponent<TrailRenderer>().enabled = false;
 		game.animeLine.SetActive(false);
+	}
+
+	/// <summary>
+	/// Lamp row r, column c is centred at screen (179, 279, 381, 485, 591 for c; 712 - 100 r).
+	/// </summary>
+	public static void LightsOut()
+	{
+		MiniGameLightsOut game = Shell<MiniGameLightsOut>();
+		game.parent = Obj("Board", null, 384, 512, -1).transform;
+		game.lampPrefab = Engine.Prefab("Lamp");
+		Sprite(game.lampPrefab, "lamp_off");
+		game.lampPrefab.AddComponent<tk2dButton>();
+		Box(game.lampPrefab, 90, 90);
+		game.lampPrefab.AddComponent<Lamp>();
 	}
 
 	public static void Banner()
