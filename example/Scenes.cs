@@ -8,6 +8,7 @@ public static class Scenes
 	{
 		Engine.Register(MiniGame.TIC_TAC_TOE.scene, TicTacToe);
 		Engine.Register(MiniGame.LIGHTS_OUT.scene, LightsOut);
+		Engine.Register(MiniGame.CONNECT_ME.scene, Connect);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -129,6 +130,23 @@ public static class Scenes
 		game.lampPrefab.AddComponent<tk2dButton>();
 		Box(game.lampPrefab, 90, 90);
 		game.lampPrefab.AddComponent<Lamp>();
+	}
+
+	/// <summary>
+	/// Cell column c, row r is centred at screen (60 + 80 c, 746 - 80 r).
+	/// </summary>
+	public static void Connect()
+	{
+		MiniGameConnect game = Shell<MiniGameConnect>();
+		game.parent = Obj("Board", null, 300, 506, -1).transform;
+		game.ballPrefab = Engine.Prefab("Ball");
+		Sprite(game.ballPrefab, "ball");
+		game.ballPrefab.AddComponent<ConnectBallSprite>();
+		game.ballSmallPrefab = Engine.Prefab("BallSmall");
+		Sprite(game.ballSmallPrefab, "ball_small");
+		game.ballSmallPrefab.AddComponent<ConnectBallSprite>();
+		game.connectPrefab = Engine.Prefab("Connector");
+		Sprite(game.connectPrefab, "connector");
 	}
 
 	public static void Banner()
