@@ -9,6 +9,7 @@ public static class Scenes
 		Engine.Register(MiniGame.TIC_TAC_TOE.scene, TicTacToe);
 		Engine.Register(MiniGame.LIGHTS_OUT.scene, LightsOut);
 		Engine.Register(MiniGame.CONNECT_ME.scene, Connect);
+		Engine.Register(MiniGame.UNBLOCK_ME.scene, Unblock);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -147,6 +148,18 @@ public static class Scenes
 		game.ballSmallPrefab.AddComponent<ConnectBallSprite>();
 		game.connectPrefab = Engine.Prefab("Connector");
 		Sprite(game.connectPrefab, "connector");
+	}
+
+	/// <summary>
+	/// Cell column c, row r (from the top) is centred at screen (134 + 100 c, 762 - 100 r).
+	/// </summary>
+	public static void Unblock()
+	{
+		MiniGameUnblock game = Shell<MiniGameUnblock>();
+		game.parent = Obj("Board", null, 384, 512, -1).transform;
+		game.blockPrefab = Engine.Prefab("Block");
+		Sprite(game.blockPrefab, "block");
+		game.blockPrefab.AddComponent<UnblockSprite>();
 	}
 
 	public static void Banner()
