@@ -10,6 +10,7 @@ public static class Scenes
 		Engine.Register(MiniGame.LIGHTS_OUT.scene, LightsOut);
 		Engine.Register(MiniGame.CONNECT_ME.scene, Connect);
 		Engine.Register(MiniGame.UNBLOCK_ME.scene, Unblock);
+		Engine.Register(MiniGame.FOUR_IN_A_ROW.scene, FourInARow);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -160,6 +161,26 @@ public static class Scenes
 		game.blockPrefab = Engine.Prefab("Block");
 		Sprite(game.blockPrefab, "block");
 		game.blockPrefab.AddComponent<UnblockSprite>();
+	}
+
+	/// <summary>
+	/// Column c is tapped at screen x 114 + 90 c, y 242 to 782.
+	/// </summary>
+	public static void FourInARow()
+	{
+		MiniGameFour game = Shell<MiniGameFour>();
+		game.parent = Obj("Board", null, 384, 512, -1).transform;
+		game.ballPrefab = Engine.Prefab("Disc");
+		Sprite(game.ballPrefab, "disc");
+		game.ballPrefab.AddComponent<FourBall>();
+		for (int c = 0; c < GameBoard.BoardWidth; c++)
+		{
+			GameObject column = Obj("Column_" + c, game.parent, -270 + 90 * c, 0, -1);
+			Box(column, 90, 540);
+			ColumnSprite sprite = column.AddComponent<ColumnSprite>();
+			sprite.game = game;
+			sprite.column = c;
+		}
 	}
 
 	public static void Banner()
