@@ -161,7 +161,7 @@ public class MiniGameSliders : ControllerMiniGame
 		return true;
     }
 	
-	public void OnAnimFinish()
+	public void OnAnimeFinish()
 	{
 		isAnime = false;
 	}
