@@ -61,7 +61,7 @@ public static class Host
 			case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); Engine.Run(SETTLE); break;
 			case "tilt": Engine.Tilt(new Vector3(n[0], n[1], n[2])); Engine.Run(SETTLE); break;
 			case "wait": Engine.Run(n[0]); break;
-			case "send": Send(words[1], words[2], words.Skip(3).ToArray()); Engine.Run(SETTLE); break;
+			case "send": Send(words[1], words[2], words.Skip(3).ToArray()); break;
 			case "pref": PlayerPrefs.SetInt(words[1], (int)n[1]); break;
 			case "dump": Console.Write(Dump()); break;
 			default: Console.WriteLine("error: unknown command " + words[0]); break;
@@ -119,6 +119,7 @@ public static class Host
 					{
 						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
 					}
+					Engine.Run(SETTLE);
 					return;
 				}
 			}

@@ -11,6 +11,8 @@ public static class Scenes
 		Engine.Register(MiniGame.CONNECT_ME.scene, Connect);
 		Engine.Register(MiniGame.UNBLOCK_ME.scene, Unblock);
 		Engine.Register(MiniGame.FOUR_IN_A_ROW.scene, FourInARow);
+		Engine.Register(MiniGame.SLIDERS.scene, Sliders);
+		Engine.Register(MiniGame.MAZES.scene, Mazes);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -181,6 +183,43 @@ public static class Scenes
 			sprite.game = game;
 			sprite.column = c;
 		}
+	}
+
+	/// <summary>
+	/// The tile at row r, column c is centred at screen (193 + 127 c, 700 - 127 r).
+	/// </summary>
+	public static void Sliders()
+	{
+		MiniGameSliders game = Shell<MiniGameSliders>();
+		game.parent = Obj("Board", null, 384, 512, -1).transform;
+		game.slidePrefab = Engine.Prefab("Slide");
+		Sprite(game.slidePrefab, "tile");
+		game.slidePrefab.AddComponent<tk2dButton>();
+		Box(game.slidePrefab, 120, 120);
+		SlideSprite slide = game.slidePrefab.AddComponent<SlideSprite>();
+		slide.text = Text(game.slidePrefab, string.Empty);
+		slide.sprite = game.slidePrefab;
+	}
+
+	/// <summary>
+	/// The maze's 15 by 21 cells of 40 units start at screen (84, 92).
+	/// </summary>
+	public static void Mazes()
+	{
+		MiniGameMazes game = Shell<MiniGameMazes>();
+		game.parent = Obj("Board", null, 84, 92, -1).transform;
+		game.mazeLeftPrefab = Engine.Prefab("MazeLeft");
+		Sprite(game.mazeLeftPrefab, "maze_left");
+		game.mazeTopPrefab = Engine.Prefab("MazeTop");
+		Sprite(game.mazeTopPrefab, "maze_top");
+		game.mazeBallPrefab = Engine.Prefab("MazeBall");
+		Sprite(game.mazeBallPrefab, "ball");
+		Box(game.mazeBallPrefab, 30, 30);
+		game.mazeBallPrefab.AddComponent<Rigidbody>();
+		game.mazeBallPrefab.AddComponent<BallSprite>();
+		game.mazeStarPrefab = Engine.Prefab("Star");
+		Sprite(game.mazeStarPrefab, "star");
+		Box(game.mazeStarPrefab, 30, 30).isTrigger = true;
 	}
 
 	public static void Banner()
