@@ -13,6 +13,8 @@ public static class Scenes
 		Engine.Register(MiniGame.FOUR_IN_A_ROW.scene, FourInARow);
 		Engine.Register(MiniGame.SLIDERS.scene, Sliders);
 		Engine.Register(MiniGame.MAZES.scene, Mazes);
+		Engine.Register(MiniGame.MEMORY_TEST.scene, MemoryTest);
+		Engine.Register(MiniGame.RIGHT_ORDER.scene, Numbers);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -220,6 +222,44 @@ public static class Scenes
 		game.mazeStarPrefab = Engine.Prefab("Star");
 		Sprite(game.mazeStarPrefab, "star");
 		Box(game.mazeStarPrefab, 30, 30).isTrigger = true;
+	}
+
+	/// <summary>
+	/// Twenty cards named Card_0 to Card_19; card n is centred at screen (159 + 150 (n % 4),
+	/// 812 - 150 (n / 4)).
+	/// </summary>
+	public static T[] Cards<T>() where T : MonoBehaviour, new()
+	{
+		Transform board = Obj("Board", null, 384, 512, -1).transform;
+		T[] cards = new T[20];
+		for (int n = 0; n < cards.Length; n++)
+		{
+			GameObject card = Obj("Card_" + n, board, -225 + 150 * (n % 4), 300 - 150 * (n / 4), 0);
+			Sprite(card, "card");
+			Box(card, 140, 140);
+			cards[n] = card.AddComponent<T>();
+		}
+		return cards;
+	}
+
+	public static void MemoryTest()
+	{
+		MiniGameMemoryTest game = Shell<MiniGameMemoryTest>();
+		game.cards = Cards<MemorySprite>();
+		foreach (MemorySprite card in game.cards)
+		{
+			card.icon = Sprite(Obj("Icon", card.transform, 0, 0, -1), string.Empty);
+		}
+	}
+
+	public static void Numbers()
+	{
+		MiniGameNumberOrder game = Shell<MiniGameNumberOrder>();
+		game.cards = Cards<NumberSprite>();
+		foreach (NumberSprite card in game.cards)
+		{
+			card.text = Text(card.gameObject, string.Empty);
+		}
 	}
 
 	public static void Banner()
