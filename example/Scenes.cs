@@ -15,6 +15,7 @@ public static class Scenes
 		Engine.Register(MiniGame.MAZES.scene, Mazes);
 		Engine.Register(MiniGame.MEMORY_TEST.scene, MemoryTest);
 		Engine.Register(MiniGame.RIGHT_ORDER.scene, Numbers);
+		Engine.Register("SceneMap", Map);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -260,6 +261,140 @@ public static class Scenes
 		{
 			card.text = Text(card.gameObject, string.Empty);
 		}
+	}
+
+	/// <summary>
+	/// A button: sprite, tk2dButton and collider, at a place in front of the map.
+	/// </summary>
+	public static GameObject Button(string name, Transform parent, float x, float y, string sprite)
+	{
+		GameObject go = Obj(name, parent, x, y, -1);
+		Sprite(go, sprite);
+		go.AddComponent<tk2dButton>();
+		Box(go, 80, 60);
+		return go;
+	}
+
+	/// <summary>
+	/// The map scene: the corner menu with its dialogs, options, the sound and music buttons, the
+	/// level dialog and the services. The level dialog's target stands for the map's controller,
+	/// which is not among the scripts: it has no receiver for the mode messages.
+	/// </summary>
+	public static void Map()
+	{
+		Common();
+
+		ButtonMenu menu = Obj("ButtonMenu", null, 718, 974, -10).AddComponent<ButtonMenu>();
+		Sprite(menu.gameObject, "menu");
+		menu.arrow = Obj("Arrow", menu.transform, 0, 0, -1);
+		Sprite(menu.arrow, "arrow");
+		menu.panel = Obj("MenuPanel", null, 818, 1074, -10);
+		Sprite(menu.panel, "menu_panel");
+		menu.social = Obj("Social", null, 0, 0, 0).AddComponent<Social>();
+		menu.dialogOptions = Dialog("DialogOptions");
+		menu.dialogHelp = Dialog("DialogHelp");
+		menu.dialogRate = Dialog("DialogRate");
+		menu.dialogShare = Dialog("DialogShare");
+		menu.dialogShare.gameObject.AddComponent<DialogShare>();
+		Obj("DialogCloser", null, 0, 0, 0).AddComponent<DialogCloser>().dialog = menu.dialogHelp;
+
+		DialogOptions options = menu.dialogOptions.gameObject.AddComponent<DialogOptions>();
+		options.iconSoundFx = Sprite(Obj("IconSound", options.transform, 100, 100, -1), "v");
+		options.iconMusic = Sprite(Obj("IconMusic", options.transform, 100, 0, -1), "v");
+		options.iconRelaxMode = Sprite(Obj("IconRelax", options.transform, 100, -100, -1), "v");
+		options.dialogReset = Dialog("DialogReset");
+
+		SoundButton sound = Obj("SoundButton", null, 60, 974, -10).AddComponent<SoundButton>();
+		sound.icon = Sprite(Obj("SoundIcon", sound.transform, 0, 0, -1), string.Empty);
+		sound.enabledImage = "sound_on";
+		sound.disabledImage = "sound_off";
+		MusicButton music = Obj("MusicButton", null, 140, 974, -10).AddComponent<MusicButton>();
+		music.icon = Sprite(Obj("MusicIcon", music.transform, 0, 0, -1), string.Empty);
+		music.enabledImage = "music_on";
+		music.disabledImage = "music_off";
+
+		LevelDialog();
+
+		Analitics analitics = Obj("Analitics", null, 0, 0, 0).AddComponent<Analitics>();
+		analitics.android_id = "ANDROID-ID";
+		analitics.ios_id = "IOS-ID";
+		Obj("Crittercism", null, 0, 0, 0).AddComponent<Crittercism>();
+		Obj("Banner", null, 384, 40, -10).AddComponent<Banner>();
+	}
+
+	/// <summary>
+	/// The level dialog, named DialogLevel, with its four mode buttons, glows, stars, locks and
+	/// texts; each mode's message is OnPlayMode1 to OnPlayMode4, and Dismiss's OnDismiss.
+	/// </summary>
+	public static SelectGameDialog LevelDialog()
+	{
+		GameObject go = Obj("DialogLevel", null, 384, 512, -40);
+		SelectGameDialog dialog = go.AddComponent<SelectGameDialog>();
+		Transform t = go.transform;
+		GameObject[] buttons = new GameObject[4];
+		GameObject[] lights = new GameObject[4];
+		GameObject[] locks = new GameObject[4];
+		tk2dTextMesh[] captions = new tk2dTextMesh[4];
+		tk2dSprite[] stars = new tk2dSprite[4];
+		for (int m = 0; m < 4; m++)
+		{
+			float y = 150 - 100 * m;
+			buttons[m] = Button("ButtonPlay" + (m + 1), t, 0, y, "button_mode");
+			lights[m] = Obj("Lights" + (m + 1), t, 0, y, 1);
+			Sprite(lights[m], "glow");
+			lights[m].SetActive(false);
+			locks[m] = Obj("Locked" + (m + 1), buttons[m].transform, -60, 0, -1);
+			Sprite(locks[m], "lock");
+			captions[m] = Text(Obj("TextMode" + (m + 1), buttons[m].transform, 0, 5, -1), "Mode " + (m + 1));
+			captions[m].gameObject.AddComponent<MeshRenderer>();
+			stars[m] = Sprite(Obj("Star" + (m + 1), t, -150 + 100 * m, 300, -1), "star");
+		}
+		dialog.buttonPlay1 = buttons[0];
+		dialog.buttonPlay2 = buttons[1];
+		dialog.buttonPlay3 = buttons[2];
+		dialog.buttonPlay4 = buttons[3];
+		dialog.lights1 = lights[0];
+		dialog.lights2 = lights[1];
+		dialog.lights3 = lights[2];
+		dialog.lights4 = lights[3];
+		dialog.button2 = buttons[1].GetComponent<MeshRenderer>();
+		dialog.button3 = buttons[2].GetComponent<MeshRenderer>();
+		dialog.button4 = buttons[3].GetComponent<MeshRenderer>();
+		dialog.text2 = captions[1].GetComponent<MeshRenderer>();
+		dialog.text3 = captions[2].GetComponent<MeshRenderer>();
+		dialog.text4 = captions[3].GetComponent<MeshRenderer>();
+		dialog.locked2 = locks[1];
+		dialog.locked3 = locks[2];
+		dialog.locked4 = locks[3];
+		locks[0].SetActive(false);
+		dialog.star1 = stars[0];
+		dialog.star2 = stars[1];
+		dialog.star3 = stars[2];
+		dialog.star4 = stars[3];
+		dialog.buttonDismiss = Button("ButtonDismiss", t, 0, -300, "button_dismiss");
+		dialog.lightsDismiss = Obj("LightsDismiss", t, 0, -300, 1);
+		dialog.lightsDismiss.SetActive(false);
+		dialog.textDismiss = Text(Obj("TextDismiss", dialog.buttonDismiss.transform, 0, 0, -1), "Dismiss");
+		dialog.textLevelGo = Obj("TextLevelGo", t, 0, 400, -1);
+		dialog.textLevel = Text(Obj("TextLevel", dialog.textLevelGo.transform, 0, 0, 0), string.Empty);
+		dialog.textLevelShadow = Text(Obj("TextLevelShadow", dialog.textLevelGo.transform, 2, -2, 1), string.Empty);
+		dialog.textTimeGo = Obj("TextTimeGo", t, 0, 400, -1);
+		dialog.textTimeGo.SetActive(false);
+		dialog.textResult = Text(Obj("TextResult", t, 0, 250, -1), string.Empty);
+		dialog.textResultShadow = Text(Obj("TextResultShadow", dialog.textResult.transform, 2, -2, 1), string.Empty);
+		dialog.textResult.gameObject.SetActive(false);
+		dialog.particles = Obj("Particles", t, 0, 0, -2);
+		dialog.particles.SetActive(false);
+		dialog.tipsText = Obj("TipsText", t, 0, -400, -1);
+		Text(dialog.tipsText, "Tip: look closer");
+		dialog.tipsText.SetActive(false);
+		dialog.target = Obj("LevelTarget", null, 0, 0, 0);
+		dialog.message1 = "OnPlayMode1";
+		dialog.message2 = "OnPlayMode2";
+		dialog.message3 = "OnPlayMode3";
+		dialog.message4 = "OnPlayMode4";
+		dialog.messageDismiss = "OnDismiss";
+		return dialog;
 	}
 
 	public static void Banner()

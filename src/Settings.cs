@@ -17,7 +17,7 @@ public class Settings
 	/// <summary>
 	/// True while the map is shown inside the game rather than as its own scene.
 	/// </summary>
-	public static bool MAP_IN_GAME_MODE = false;
+	public static bool MAP_IN_GAME_MODE = true;
 
 	/// <summary>
 	/// The search mode being played, 1 to 4; mode 4 searches under the black overlay.

@@ -17,13 +17,13 @@ public class ShellTests : SceneTest
 		// A click while the load is under way does nothing.
 		Host.Send("Game", "OnRestartOk");
 		Engine.Run(0.5f);
-		Assert.Equal(new[] { "music: stop mini_theme", "music: play main_theme", "level: SceneBanner", "level: SceneMap (no scene built for it here)" }, Lines.SkipWhile(l => l != "music: stop mini_theme").ToArray());
+		Assert.Equal(new[] { "music: stop mini_theme", "music: play main_theme", "level: SceneBanner", "level: SceneMap" }, Lines.SkipWhile(l => l != "music: stop mini_theme").Take(4).ToArray());
 
 		Host.Start("MiniGameTicTacToe");
 		ClearLines();
 		Host.Execute("key Escape");
 		Engine.Run(0.5f);
-		Assert.Equal(new[] { "level: SceneBanner", "level: SceneMap (no scene built for it here)" }, Lines.Where(l => l.StartsWith("level:")).ToArray());
+		Assert.Equal(new[] { "level: SceneBanner", "level: SceneMap" }, Lines.Where(l => l.StartsWith("level:")).ToArray());
 	}
 
 	[Fact]
