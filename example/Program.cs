@@ -113,7 +113,8 @@ public static class Host
 					if (values == null) continue;
 					try
 					{
-						m.Invoke(b, values);
+						object result = m.Invoke(b, values);
+						if (m.ReturnType != typeof(void)) Console.WriteLine(objectName + "." + method + " -> " + result);
 					}
 					catch (TargetInvocationException e)
 					{

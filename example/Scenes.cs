@@ -1,6 +1,21 @@
 // The example's scene builders, one per scene name, registered with the engine stand-in so that
 // Application.LoadLevel builds them. Each builds what the scene's scripts expect in their fields.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
+
+/// <summary>
+/// Runs the calls that a scene's own controller makes once the scene has started.
+/// </summary>
+public class SceneStart : MonoBehaviour
+{
+	public Action calls;
+
+	void Start()
+	{
+		calls();
+	}
+}
 
 public static class Scenes
 {
@@ -320,6 +335,59 @@ public static class Scenes
 		analitics.ios_id = "IOS-ID";
 		Obj("Crittercism", null, 0, 0, 0).AddComponent<Crittercism>();
 		Obj("Banner", null, 384, 40, -10).AddComponent<Banner>();
+
+		DraggablePanel panel = MapPanel();
+		TopShelf shelf = Obj("TopShelf", null, 384, TopShelf.CLOSED_Y, -15).AddComponent<TopShelf>();
+		Sprite(shelf.gameObject, "shelf");
+		Box(shelf.gameObject, 768, 200);
+		WidgetHorizontalScrollView strip = IconStrip();
+		HorizontalScrollView list = Obj("ScrollList", null, 84, 300, -5).AddComponent<HorizontalScrollView>();
+		list.child = Obj("ScrollChild", list.transform, 0, 0, 0).transform;
+		Sprite(list.child.gameObject, "list");
+
+		// What the map's controller calls once the scene has started.
+		Obj("SceneStart", null, 0, 0, 0).AddComponent<SceneStart>().calls = () =>
+		{
+			panel.init(1920, 2048, 768, 1024, 2);
+			strip.Init(new List<ShelfItem> { new ShelfItem("com.example.puzzles", "puzzles.png"), new ShelfItem("com.example.cards", "cards.png"), new ShelfItem("com.example.words", "words.png") }, "shelf", true);
+		};
+	}
+
+	/// <summary>
+	/// The map, named MapPanel, centred at (300, 512) with a collider over its 1920 by 2048 units;
+	/// a tap sends OnMapTap to MapTarget, which stands for the map's controller. Black is the
+	/// overlay of search mode 4.
+	/// </summary>
+	public static DraggablePanel MapPanel()
+	{
+		GameObject go = Obj("MapPanel", null, 300, 512, 0);
+		Sprite(go, "map");
+		Box(go, 1920, 2048);
+		DraggablePanel panel = go.AddComponent<DraggablePanel>();
+		panel.InGameMode = true;
+		panel.targetObject = Obj("MapTarget", null, 0, 0, 0);
+		panel.messageName = "OnMapTap";
+		panel.black = Obj("Black", go.transform, 0, 0, -6).transform;
+		Sprite(panel.black.gameObject, "black");
+		panel.black.gameObject.SetActive(false);
+		return panel;
+	}
+
+	/// <summary>
+	/// The icon strip, named IconStrip, along the bottom of the screen: its lower 140 units scroll
+	/// the icons (300 wide), the band above slides the strip.
+	/// </summary>
+	public static WidgetHorizontalScrollView IconStrip()
+	{
+		GameObject go = Obj("IconStrip", Obj("Shelf", null, 0, 430, -20).transform, 300, -600, 0);
+		BoxCollider box = Box(go, 768, 170);
+		box.center = new Vector3(84, 85, 0);
+		WidgetHorizontalScrollView strip = go.AddComponent<WidgetHorizontalScrollView>();
+		strip.content = Obj("Content", go.transform, 0, 0, -1).transform;
+		strip.itemPrefab = Engine.Prefab("ShelfIcon");
+		Sprite(strip.itemPrefab, "icon").size = new Vector3(300, 120, 0);
+		strip.itemPrefab.AddComponent<ShelfIcon>();
+		return strip;
 	}
 
 	/// <summary>

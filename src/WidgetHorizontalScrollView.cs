@@ -64,7 +64,30 @@ public class WidgetHorizontalScrollView : MonoBehaviour {
 	
 	public void Init (List<ShelfItem> list, string dataPath, bool openOnStart)	
 	{
+		// Icons stand side by side from the left edge of the strip's touch space, 300 units left
+		// of its origin, in the lower band.
+		float width = itemPrefab.GetComponent<tk2dSprite>().GetUntrimmedBounds().size.x;
+		icons = new ShelfIcon[list.Count];
+		for (int i = 0; i < list.Count; i++)
+		{
+			GameObject go = (GameObject)Instantiate(itemPrefab);
+			go.transform.parent = content;
+			go.transform.localPosition = new Vector3(width * i + width / 2f - 300f, 70f, -1f);
+			icons[i] = go.GetComponent<ShelfIcon>();
+			icons[i].Init(list[i], dataPath);
+		}
+		// Scrolled fully left, the last icon ends at the right edge of the screen.
+		minX = Mathf.Min(0f, Settings.GAME_WIDTH - width * list.Count);
 
+		if (openOnStart)
+		{
+			localPosition.y = maxY;
+			Invoke("Hide", 5f);
+		}
+		else
+		{
+			Hide();
+		}
 	}
 
 	private void Hide()

@@ -351,8 +351,12 @@ namespace UnityEngine
 
 		public static void Key(KeyCode key) { Input.keys.Add(key); }
 
-		/// <summary>The fingers on the screen for the next frame.</summary>
-		public static void Touches(params Touch[] touches) { Input.touchList = touches; }
+		/// <summary>The fingers on the screen for the next frame; the mouse follows the first, as in Unity.</summary>
+		public static void Touches(params Touch[] touches)
+		{
+			Input.touchList = touches;
+			if (touches.Length > 0) Input.mousePosition = touches[0].position;
+		}
 
 		public static void Tilt(Vector3 acceleration) { Input.acceleration = acceleration; }
 	}

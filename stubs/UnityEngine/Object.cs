@@ -128,7 +128,7 @@ namespace UnityEngine
 				if (c is MonoBehaviour b && !c.destroyed)
 					received |= Messages.Call(b, methodName, value, value != null);
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				Debug.LogError("SendMessage " + methodName + " has no receiver!" + (value == null ? string.Empty : " (" + value + ")"));
 		}
 	}
 
