@@ -31,6 +31,7 @@ public static class Scenes
 		Engine.Register(MiniGame.MEMORY_TEST.scene, MemoryTest);
 		Engine.Register(MiniGame.RIGHT_ORDER.scene, Numbers);
 		Engine.Register("SceneMap", Map);
+		Engine.Register("SceneGame", HiddenObjects);
 		Engine.Register("SceneBanner", Banner);
 	}
 
@@ -463,6 +464,69 @@ public static class Scenes
 		dialog.message4 = "OnPlayMode4";
 		dialog.messageDismiss = "OnDismiss";
 		return dialog;
+	}
+
+	/// <summary>
+	/// The hidden-object scene's own parts; the scene's controller, which is not among the scripts,
+	/// would call HOItem.init for its items, as SceneStart does here.
+	/// </summary>
+	public static void HiddenObjects()
+	{
+		Common();
+		HOItem[] items = new HOItem[3];
+		Vector3[] sizes = { new Vector3(100, 40, 0), new Vector3(40, 40, 0), new Vector3(120, 80, 0) };
+		for (int n = 0; n < items.Length; n++)
+		{
+			GameObject go = Obj("Item" + (n + 1), null, 200 + 150 * n, 300, 0);
+			Sprite(go, "item" + (n + 1)).size = sizes[n];
+			items[n] = go.AddComponent<HOItem>();
+		}
+
+		HintSprite hint = Obj("Hint", null, 0, 0, 0).AddComponent<HintSprite>();
+		hint.stars = new Transform[12];
+		hint.starsSmall = new Transform[12];
+		for (int n = 0; n < 12; n++)
+		{
+			hint.stars[n] = Obj("Star_" + n, hint.transform, 0, 0, 10).transform;
+			Sprite(hint.stars[n].gameObject, "star");
+			hint.starsSmall[n] = Obj("StarSmall_" + n, hint.transform, 0, 0, 10).transform;
+			Sprite(hint.starsSmall[n].gameObject, "star_small");
+		}
+
+		Sprite(Obj("Glass", null, 384, 512, -8), "glass").gameObject.AddComponent<GlassSprite>();
+		ToastSprite toast = Obj("Toast", null, 384, 1150, -9).AddComponent<ToastSprite>();
+		toast.text = Text(toast.gameObject, string.Empty);
+
+		AlignLeft left = Sprite(Obj("AlignLeft", null, 0, 600, -2), "left").gameObject.AddComponent<AlignLeft>();
+		left.offset = new Vector3(10, 20, 0);
+		AlignRight right = Sprite(Obj("AlignRight", null, 0, 600, -2), "right").gameObject.AddComponent<AlignRight>();
+		right.offset = new Vector3(-10, 0, 0);
+		right.hideAfterStart = true;
+		right.hideOffset = new Vector3(200, 0, 0);
+		Sprite(Obj("AntiscaleSprite", null, 384, 800, -2), "wide").gameObject.AddComponent<Antiscale>().isTk2dSprite = true;
+		Obj("AntiscalePlain", null, 384, 700, -2).AddComponent<Antiscale>();
+
+		ThumbleweedParent across = Obj("TumbleweedAcross", null, 0, 0, -5).AddComponent<ThumbleweedParent>();
+		across.isLeftRight = true;
+		ThumbleweedParent swing = Obj("TumbleweedSwing", null, 0, 0, -5).AddComponent<ThumbleweedParent>();
+		swing.isUpDown = true;
+		Obj("Wheel", null, 600, 900, -2).AddComponent<InfiniteRotation>();
+		Sprite(Obj("Tile", null, 600, 600, -2), "tile").gameObject.AddComponent<TileSprite>();
+
+		Button("TouchableButton", null, 150, 150, "button").AddComponent<TouchableButton>().pressOffset = new Vector3(0, -5, 0);
+		ImageButton image = Button("ImageButton", null, 300, 150, "button").AddComponent<ImageButton>();
+		image.icon = Sprite(Obj("ImageIcon", image.transform, 0, 0, -1), "icon_up");
+		image.defaultImage = "icon_up";
+		image.pressedImage = "icon_down";
+		Obj("Effects", null, 0, 0, 0).AddComponent<EffectCreator>();
+
+		Obj("SceneStart", null, 0, 0, 0).AddComponent<SceneStart>().calls = () =>
+		{
+			for (int n = 0; n < items.Length; n++)
+			{
+				items[n].init("item" + (n + 1), n, items[n].transform, items[n].GetComponent<tk2dSprite>().GetUntrimmedBounds(), new Item());
+			}
+		};
 	}
 
 	public static void Banner()

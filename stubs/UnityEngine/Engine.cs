@@ -104,6 +104,7 @@ namespace UnityEngine
 			Time.time = 0;
 			Input.Clear();
 			Input.acceleration = Vector3.zero;
+			SetScreen(768, 1024);
 		}
 
 		/// <summary>Ends the scene's objects (not DontDestroyOnLoad ones) and builds the named level.</summary>
