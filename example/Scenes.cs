@@ -58,6 +58,16 @@ public static class Scenes
 		return sprite;
 	}
 
+	/// <summary>
+	/// A prefab that shows a sprite.
+	/// </summary>
+	public static GameObject Prefab(string name, string sprite)
+	{
+		GameObject go = Engine.Prefab(name);
+		Sprite(go, sprite);
+		return go;
+	}
+
 	public static tk2dTextMesh Text(GameObject go, string text)
 	{
 		tk2dTextMesh mesh = go.AddComponent<tk2dTextMesh>();
@@ -148,8 +158,7 @@ public static class Scenes
 	{
 		MiniGameLightsOut game = Shell<MiniGameLightsOut>();
 		game.parent = Obj("Board", null, 384, 512, -1).transform;
-		game.lampPrefab = Engine.Prefab("Lamp");
-		Sprite(game.lampPrefab, "lamp_off");
+		game.lampPrefab = Prefab("Lamp", "lamp_off");
 		game.lampPrefab.AddComponent<tk2dButton>();
 		Box(game.lampPrefab, 90, 90);
 		game.lampPrefab.AddComponent<Lamp>();
@@ -162,14 +171,11 @@ public static class Scenes
 	{
 		MiniGameConnect game = Shell<MiniGameConnect>();
 		game.parent = Obj("Board", null, 300, 506, -1).transform;
-		game.ballPrefab = Engine.Prefab("Ball");
-		Sprite(game.ballPrefab, "ball");
+		game.ballPrefab = Prefab("Ball", "ball");
 		game.ballPrefab.AddComponent<ConnectBallSprite>();
-		game.ballSmallPrefab = Engine.Prefab("BallSmall");
-		Sprite(game.ballSmallPrefab, "ball_small");
+		game.ballSmallPrefab = Prefab("BallSmall", "ball_small");
 		game.ballSmallPrefab.AddComponent<ConnectBallSprite>();
-		game.connectPrefab = Engine.Prefab("Connector");
-		Sprite(game.connectPrefab, "connector");
+		game.connectPrefab = Prefab("Connector", "connector");
 	}
 
 	/// <summary>
@@ -179,8 +185,7 @@ public static class Scenes
 	{
 		MiniGameUnblock game = Shell<MiniGameUnblock>();
 		game.parent = Obj("Board", null, 384, 512, -1).transform;
-		game.blockPrefab = Engine.Prefab("Block");
-		Sprite(game.blockPrefab, "block");
+		game.blockPrefab = Prefab("Block", "block");
 		game.blockPrefab.AddComponent<UnblockSprite>();
 	}
 
@@ -191,8 +196,7 @@ public static class Scenes
 	{
 		MiniGameFour game = Shell<MiniGameFour>();
 		game.parent = Obj("Board", null, 384, 512, -1).transform;
-		game.ballPrefab = Engine.Prefab("Disc");
-		Sprite(game.ballPrefab, "disc");
+		game.ballPrefab = Prefab("Disc", "disc");
 		game.ballPrefab.AddComponent<FourBall>();
 		for (int c = 0; c < GameBoard.BoardWidth; c++)
 		{
@@ -211,8 +215,7 @@ public static class Scenes
 	{
 		MiniGameSliders game = Shell<MiniGameSliders>();
 		game.parent = Obj("Board", null, 384, 512, -1).transform;
-		game.slidePrefab = Engine.Prefab("Slide");
-		Sprite(game.slidePrefab, "tile");
+		game.slidePrefab = Prefab("Slide", "tile");
 		game.slidePrefab.AddComponent<tk2dButton>();
 		Box(game.slidePrefab, 120, 120);
 		SlideSprite slide = game.slidePrefab.AddComponent<SlideSprite>();
@@ -227,17 +230,13 @@ public static class Scenes
 	{
 		MiniGameMazes game = Shell<MiniGameMazes>();
 		game.parent = Obj("Board", null, 84, 92, -1).transform;
-		game.mazeLeftPrefab = Engine.Prefab("MazeLeft");
-		Sprite(game.mazeLeftPrefab, "maze_left");
-		game.mazeTopPrefab = Engine.Prefab("MazeTop");
-		Sprite(game.mazeTopPrefab, "maze_top");
-		game.mazeBallPrefab = Engine.Prefab("MazeBall");
-		Sprite(game.mazeBallPrefab, "ball");
+		game.mazeLeftPrefab = Prefab("MazeLeft", "maze_left");
+		game.mazeTopPrefab = Prefab("MazeTop", "maze_top");
+		game.mazeBallPrefab = Prefab("MazeBall", "ball");
 		Box(game.mazeBallPrefab, 30, 30);
 		game.mazeBallPrefab.AddComponent<Rigidbody>();
 		game.mazeBallPrefab.AddComponent<BallSprite>();
-		game.mazeStarPrefab = Engine.Prefab("Star");
-		Sprite(game.mazeStarPrefab, "star");
+		game.mazeStarPrefab = Prefab("Star", "star");
 		Box(game.mazeStarPrefab, 30, 30).isTrigger = true;
 	}
 
@@ -385,8 +384,8 @@ public static class Scenes
 		box.center = new Vector3(84, 85, 0);
 		WidgetHorizontalScrollView strip = go.AddComponent<WidgetHorizontalScrollView>();
 		strip.content = Obj("Content", go.transform, 0, 0, -1).transform;
-		strip.itemPrefab = Engine.Prefab("ShelfIcon");
-		Sprite(strip.itemPrefab, "icon").size = new Vector3(300, 120, 0);
+		strip.itemPrefab = Prefab("ShelfIcon", "icon");
+		strip.itemPrefab.GetComponent<tk2dSprite>().size = new Vector3(300, 120, 0);
 		strip.itemPrefab.AddComponent<ShelfIcon>();
 		return strip;
 	}

@@ -135,15 +135,17 @@ public class MapPanelTests : SceneTest
 	{
 		Host.Start("SceneMap");
 		Transform content = Engine.Find("Content").transform;
-		Assert.Equal(new[] { -150f, 150f, 450f }, Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).localPosition.x));
+		Transform[] icons = Engine.Scene.Where(o => o.GetComponent<ShelfIcon>() != null).Select(o => o.transform).ToArray();
+		Assert.Equal(new[] { -150f, 150f, 450f }, icons.Select(t => t.localPosition.x));
+		Assert.All(icons, t => Assert.Same(content, t.parent));
 		Engine.Run(1.5f);
 
 		Engine.Mouse(new Vector2(450, 70), true, false);
 		Engine.Step();
-		Assert.Equal(0.9f, content.GetChild(1).localScale.x);
+		Assert.Equal(0.9f, icons[1].localScale.x);
 		Engine.Mouse(new Vector2(450, 70), false, true);
 		Engine.Step();
-		Assert.Equal(1f, content.GetChild(1).localScale.x);
+		Assert.Equal(1f, icons[1].localScale.x);
 		Assert.Equal(new[] { "sound: click", "url: market://details?id=com.example.cards" }, Lines.Skip(Lines.Length - 2));
 
 		Host.Drag(600, 70, 100, 70);

@@ -102,7 +102,7 @@ namespace UnityEngine
 			PlayerPrefs.Clear();
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			Time.time = 0;
-			Input.Clear();
+			Input.EndFrame();
 			Input.acceleration = Vector3.zero;
 			SetScreen(768, 1024);
 		}
@@ -117,6 +117,7 @@ namespace UnityEngine
 			}
 			Report("level: " + scene);
 			foreach (GameObject go in objects.Where(o => !o.transform.root.gameObject.keep).ToArray()) End(go);
+			objects.RemoveAll(o => o.destroyed);
 			invokes.RemoveAll(p => p.target.destroyed);
 			destroys.RemoveAll(d => d.target.destroyed);
 			Application.loadedLevelName = scene;
@@ -341,13 +342,12 @@ namespace UnityEngine
 
 		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 
-		/// <summary>The mouse for the next frame: pressed, held at a point, or released.</summary>
+		/// <summary>The mouse for the next frame: pressed, moved to a point, or released.</summary>
 		public static void Mouse(Vector2 position, bool down, bool up)
 		{
 			Input.mousePosition = position;
 			Input.mouseDown = down;
 			Input.mouseUp = up;
-			Input.mouseHeld = (Input.mouseHeld || down) && !up;
 		}
 
 		public static void Key(KeyCode key) { Input.keys.Add(key); }

@@ -175,8 +175,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending(this, methodName, Time.time + time)); }
 
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(p => p.target == this && p.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	/// <summary>
@@ -193,7 +191,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
 		public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
-		public Vector3 localEulerAngles { get { return euler; } set { euler = value; } }
 
 		public Vector3 lossyScale { get { return parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale); } }
 
@@ -204,10 +201,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
 
 		/// <summary>
 		/// Setting the parent keeps the world position and scale, as in Unity.

@@ -36,7 +36,7 @@ namespace UnityEngine
 			if (!Live || !Contains(ray.origin)) return false;
 			float distance = bounds.min.z - ray.origin.z;
 			if (distance < 0 || distance > maxDistance) return false;
-			hitInfo = new RaycastHit { distance = distance, collider = this, point = new Vector3(ray.origin.x, ray.origin.y, bounds.min.z) };
+			hitInfo = new RaycastHit { distance = distance, collider = this };
 			return true;
 		}
 	}

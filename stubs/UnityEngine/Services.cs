@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Home, Menu, Space, Return }
+	public enum KeyCode { None, Escape, Home, Menu }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -23,7 +23,7 @@ namespace UnityEngine
 	/// <summary>A down, up or key lasts one frame.</summary>
 	public static class Input
 	{
-		internal static bool mouseDown, mouseUp, mouseHeld;
+		internal static bool mouseDown, mouseUp;
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		internal static Touch[] touchList = new Touch[0];
 
@@ -34,7 +34,6 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && (mouseHeld || mouseDown); }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 
 		internal static void EndFrame()
@@ -42,12 +41,6 @@ namespace UnityEngine
 			mouseDown = mouseUp = false;
 			keys.Clear();
 			touchList = new Touch[0];
-		}
-
-		internal static void Clear()
-		{
-			EndFrame();
-			mouseHeld = false;
 		}
 	}
 
@@ -82,7 +75,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out int value) ? value : defaultValue; }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static void SetInt(string key, int value) { ints[key] = value; }
-		public static bool HasKey(string key) { return ints.ContainsKey(key); }
 
 		internal static void Clear() { ints.Clear(); }
 	}
@@ -118,7 +110,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled = true;
-		private Material own;
+		[System.NonSerialized] private Material own;
 
 		public Material material { get { return own ?? (own = new Material { name = gameObject.name }); } set { own = value; } }
 	}
@@ -138,7 +130,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 
-		public bool isPlaying { get; private set; }
+		private bool isPlaying;
 
 		public void Play()
 		{
