@@ -41,9 +41,7 @@ public class CardGameTests : SceneTest
 		Assert.All(cards, c => Assert.True(FaceUp(c)));
 		Assert.Equal(10, Lines.Count(l => l == "sound: step"));
 		Engine.Run(1.2f);
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
-		Assert.Contains("sound: win", Lines);
-		Assert.True(Shown("DialogComplete"));
+		AssertComplete("Solved!");
 	}
 
 	[Fact]

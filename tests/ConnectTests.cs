@@ -47,9 +47,7 @@ public class ConnectTests : SceneTest
 		Assert.Equal(90f, sideways.transform.eulerAngles.z);
 		Assert.Equal(1f, sideways.GetComponent<tk2dSprite>().color.a);
 		Engine.Run(1.2f);
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
-		Assert.Contains("sound: win", Lines);
-		Assert.True(Shown("DialogComplete"));
+		AssertComplete("Solved!");
 	}
 
 	[Fact]

@@ -29,9 +29,7 @@ public class LightsOutTests : SceneTest
 		Engine.Run(1.2f);
 		Assert.Equal(new string('.', 25), Board());
 		Assert.Equal(5, Lines.Count(l => l == "sound: click"));
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
-		Assert.Contains("sound: win", Lines);
-		Assert.True(Shown("DialogComplete"));
+		AssertComplete("Solved!");
 		int next = PlayerPrefs.GetInt("lights_out_next_level", 1);
 		Assert.InRange(next, 2, 51);
 

@@ -36,4 +36,12 @@ public abstract class SceneTest : IDisposable
 	protected static T Get<T>(string name) where T : class { return Engine.Find(name).GetComponent<T>(); }
 
 	protected static bool Shown(string name) { GameObject go = Engine.Find(name); return go != null && go.activeInHierarchy; }
+
+	/// <summary>The end of a mini-game: its result in solvedText, the win sound, the complete dialog.</summary>
+	protected void AssertComplete(string result)
+	{
+		Assert.Equal(result, Get<tk2dTextMesh>("SolvedText").text);
+		Assert.Contains("sound: win", Lines);
+		Assert.True(Shown("DialogComplete"));
+	}
 }

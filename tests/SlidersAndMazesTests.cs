@@ -83,9 +83,7 @@ public class SlidersAndMazesTests : SceneTest
 
 		foreach (int cell in Solve(Board())) TapCell(cell);
 		Engine.Run(1.2f);
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
-		Assert.Contains("sound: win", Lines);
-		Assert.True(Shown("DialogComplete"));
+		AssertComplete("Solved!");
 	}
 
 	[Fact]

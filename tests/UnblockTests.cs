@@ -25,9 +25,7 @@ public class UnblockTests : SceneTest
 		Drag(0, 2, 4, 0);
 		Engine.Run(1.2f);
 		Assert.Equal(new Vector3(200, 50, -1), At("Block_1"));
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
-		Assert.Contains("sound: win", Lines);
-		Assert.True(Shown("DialogComplete"));
+		AssertComplete("Solved!");
 
 		Drag(4, 2, -4, 0);
 		Assert.Equal(new Vector3(200, 50, -1), At("Block_1"));
