@@ -16,8 +16,6 @@ public class ConnectBallSprite : MonoBehaviour
 	/// </summary>
 	public GameObject connector;
 
-	private MiniGameConnect game;
-
 	public void InitAsMain(int index, ConnectPair cell)
 	{
 		main = true;
@@ -30,7 +28,6 @@ public class ConnectBallSprite : MonoBehaviour
 	{
 		this.index = index;
 		pair = cell;
-		this.game = game;
 		Paint();
 	}
 

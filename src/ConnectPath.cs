@@ -7,13 +7,14 @@ public class ConnectPath
 {
 	public bool completed;
 
-	private int index;
 	private MiniGameConnect game;
 	private List<ConnectBallSprite> balls = new List<ConnectBallSprite>();
 
+	/// <summary>
+	/// The path of the pair with that index; its balls carry the index as their colour.
+	/// </summary>
 	public ConnectPath(int index, MiniGameConnect game)
 	{
-		this.index = index;
 		this.game = game;
 	}
 
