@@ -20,7 +20,7 @@ public class WidgetHorizontalScrollView : MonoBehaviour {
 	public GameObject itemPrefab;
 
 	/// <summary>
-	/// With both bounds at 0, any released scroll or fling clamps back to x 0.
+	/// A released scroll or fling clamps between these; Init sets minX so the last icon can be reached.
 	/// </summary>
 	private float minX = 0;
 	private float maxX = 0;

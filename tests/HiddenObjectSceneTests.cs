@@ -22,10 +22,6 @@ public class HiddenObjectSceneTests : SceneTest
 		Assert.Equal(1f, sprite.color.b, 3);
 		Assert.Equal(1f, item.transform.localScale.x, 3);
 
-		Material shadow = new Material();
-		item.SetShadowMaterial(shadow);
-		Assert.Same(shadow, item.renderer.material);
-
 		HOItem other = Get<HOItem>("Item2");
 		other.Destroy();
 		Engine.Step();

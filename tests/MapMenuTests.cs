@@ -88,53 +88,67 @@ public class MapMenuTests : SceneTest
 	public void LevelDialogShowsTheLevelStarsAndTheModeToPlay()
 	{
 		Settings.LEVEL = 3;
-		PlayerPrefs.SetInt("level_3_mode_1", 1);
-		Host.Start("SceneMap");
-		Host.Send("DialogLevel", "Prepare", "true");
-		Assert.Equal("Level 3", Get<tk2dTextMesh>("TextLevel").text);
-		Assert.Equal(new[] { "star", "star_black", "star_black", "star_black" }, Enumerable.Range(1, 4).Select(m => Get<tk2dSprite>("Star" + m).spriteName));
-		Engine.Run(1f);
-		Assert.True(Shown("Lights2"));
-		Assert.Equal(1.2f, Engine.Find("ButtonPlay2").transform.localScale.x, 3);
-		Assert.Equal(0.8f, Engine.Find("ButtonPlay1").transform.localScale.x, 3);
-		Assert.Equal(0.7f, Engine.Find("ButtonDismiss").transform.localScale.x, 3);
-		Host.Send("DialogLevel", "PlayMode3");
-		Host.Send("DialogLevel", "PlayMode2");
-		Host.Send("DialogLevel", "ClickDismiss");
-		Assert.Equal(new[] { "error: SendMessage OnPlayMode2 has no receiver!", "error: SendMessage OnDismiss has no receiver!" }, Lines.Where(l => l.Contains("SendMessage")));
+		try
+		{
+			PlayerPrefs.SetInt("level_3_mode_1", 1);
+			Host.Start("SceneMap");
+			Host.Send("DialogLevel", "Prepare", "true");
+			Assert.Equal("Level 3", Get<tk2dTextMesh>("TextLevel").text);
+			Assert.Equal(new[] { "star", "star_black", "star_black", "star_black" }, Enumerable.Range(1, 4).Select(m => Get<tk2dSprite>("Star" + m).spriteName));
+			Engine.Run(1f);
+			Assert.True(Shown("Lights2"));
+			Assert.Equal(1.2f, Engine.Find("ButtonPlay2").transform.localScale.x, 3);
+			Assert.Equal(0.8f, Engine.Find("ButtonPlay1").transform.localScale.x, 3);
+			Assert.Equal(0.7f, Engine.Find("ButtonDismiss").transform.localScale.x, 3);
+			Host.Send("DialogLevel", "PlayMode3");
+			Host.Send("DialogLevel", "PlayMode2");
+			Host.Send("DialogLevel", "ClickDismiss");
+			Assert.Equal(new[] { "error: SendMessage OnPlayMode2 has no receiver!", "error: SendMessage OnDismiss has no receiver!" }, Lines.Where(l => l.Contains("SendMessage")));
 
-		for (int m = 2; m <= 4; m++) PlayerPrefs.SetInt("level_3_mode_" + m, 1);
-		Host.Send("DialogLevel", "Prepare", "false");
-		Assert.Equal("Next Level", Get<tk2dTextMesh>("TextDismiss").text);
-		Assert.Equal(0f, Get<tk2dSprite>("Star4").color.a);
-		Engine.Run(1.5f);
-		Assert.Equal(1f, Get<tk2dSprite>("Star4").color.a);
-		Assert.True(Shown("LightsDismiss"));
+			for (int m = 2; m <= 4; m++) PlayerPrefs.SetInt("level_3_mode_" + m, 1);
+			Host.Send("DialogLevel", "Prepare", "false");
+			Assert.Equal("Next Level", Get<tk2dTextMesh>("TextDismiss").text);
+			Assert.Equal(0f, Get<tk2dSprite>("Star4").color.a);
+			Engine.Run(1.5f);
+			Assert.Equal(1f, Get<tk2dSprite>("Star4").color.a);
+			Assert.True(Shown("LightsDismiss"));
 
-		Host.Send("DialogLevel", "OnTimeOut", "4");
-		Assert.Equal("You found 4 items out of " + Settings.ITEMS_TO_FIND, Get<tk2dTextMesh>("TextResult").text);
-		Assert.False(Shown("ButtonDismiss"));
+			Host.Send("DialogLevel", "OnTimeOut", "4");
+			Assert.Equal("You found 4 items out of " + Settings.ITEMS_TO_FIND, Get<tk2dTextMesh>("TextResult").text);
+			Assert.False(Shown("ButtonDismiss"));
+		}
+		finally
+		{
+			Settings.LEVEL = 1;
+		}
 	}
 
 	[Fact]
 	public void EachFirstUnsolvedModeLocksTheLaterOnesUnlessLockingIsOff()
 	{
 		Settings.LEVEL = 5;
-		Host.Start("SceneMap");
-		for (int solved = 0; solved <= 4; solved++)
+		try
 		{
-			if (solved > 0) PlayerPrefs.SetInt("level_5_mode_" + solved, 1);
-			Host.Send("DialogLevel", "Prepare", "true");
-			Assert.Equal(Enumerable.Range(2, 3).Select(m => m > solved + 1), Enumerable.Range(2, 3).Select(m => Shown("Locked" + m)));
-		}
+			Host.Start("SceneMap");
+			for (int solved = 0; solved <= 4; solved++)
+			{
+				if (solved > 0) PlayerPrefs.SetInt("level_5_mode_" + solved, 1);
+				Host.Send("DialogLevel", "Prepare", "true");
+				Assert.Equal(Enumerable.Range(2, 3).Select(m => m > solved + 1), Enumerable.Range(2, 3).Select(m => Shown("Locked" + m)));
+			}
 
-		PlayerPrefs.SetInt("search_mode_lock", 0);
-		PlayerPrefs.SetInt("level_5_mode_1", 0);
-		Host.Start("SceneMap");
-		Host.Send("DialogLevel", "Prepare", "true");
-		Assert.False(Shown("Locked2") || Shown("Locked3") || Shown("Locked4"));
-		Host.Send("DialogLevel", "PlayMode4");
-		Assert.Contains("error: SendMessage OnPlayMode4 has no receiver!", Lines);
+			PlayerPrefs.SetInt("search_mode_lock", 0);
+			PlayerPrefs.SetInt("level_5_mode_1", 0);
+			Host.Start("SceneMap");
+			Host.Send("DialogLevel", "Prepare", "true");
+			Assert.False(Shown("Locked2") || Shown("Locked3") || Shown("Locked4"));
+			Host.Send("DialogLevel", "PlayMode4");
+			Assert.Contains("error: SendMessage OnPlayMode4 has no receiver!", Lines);
+		}
+		finally
+		{
+			Settings.LEVEL = 1;
+		}
 	}
 
 	[Fact]

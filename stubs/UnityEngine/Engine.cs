@@ -260,7 +260,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				{
 					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly) continue;
-					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && t.Assembly != engine) continue;
+					if (!f.IsPublic && t.Assembly != engine) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}

@@ -73,7 +73,6 @@ namespace UnityEngine
 		private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
 		public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out int value) ? value : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static void SetInt(string key, int value) { ints[key] = value; }
 
 		internal static void Clear() { ints.Clear(); }
@@ -81,7 +80,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Engine.Report("debug: " + message); }
 		public static void LogError(object message) { Engine.Report("error: " + message); }
 	}
 

@@ -18,7 +18,6 @@ public class tk2dSprite : MonoBehaviour
 public class tk2dTextMesh : MonoBehaviour
 {
 	public string text = string.Empty;
-	public Color color = Color.white;
 
 	/// <summary>Builds the mesh for the text; nothing is drawn here.</summary>
 	public void Commit() { }
