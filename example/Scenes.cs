@@ -126,23 +126,24 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// Cell i, j (column, row) is centred at screen (234 + 150 i, 662 - 150 j).
+	/// Cell_c_r, column c and row r from the top, is centred at screen (234 + 150 c, 662 - 150 r);
+	/// it is sprites{r}[c], with i = r and j = c.
 	/// </summary>
 	public static void TicTacToe()
 	{
 		MiniGameTicTacToe game = Shell<MiniGameTicTacToe>();
 		game.parent = Obj("Board", null, 384, 512, -1).transform;
-		TicTacToeSprite[][] columns = { game.sprites0 = new TicTacToeSprite[3], game.sprites1 = new TicTacToeSprite[3], game.sprites2 = new TicTacToeSprite[3] };
-		for (int i = 0; i < 3; i++)
+		TicTacToeSprite[][] rows = { game.sprites0 = new TicTacToeSprite[3], game.sprites1 = new TicTacToeSprite[3], game.sprites2 = new TicTacToeSprite[3] };
+		for (int r = 0; r < 3; r++)
 		{
-			for (int j = 0; j < 3; j++)
+			for (int c = 0; c < 3; c++)
 			{
-				GameObject cell = Obj("Cell_" + i + "_" + j, game.parent, -150 + 150 * i, 150 - 150 * j, 0);
+				GameObject cell = Obj("Cell_" + c + "_" + r, game.parent, -150 + 150 * c, 150 - 150 * r, 0);
 				Sprite(cell, string.Empty);
 				Box(cell, 140, 140);
-				TicTacToeSprite sprite = columns[i][j] = cell.AddComponent<TicTacToeSprite>();
-				sprite.i = i;
-				sprite.j = j;
+				TicTacToeSprite sprite = rows[r][c] = cell.AddComponent<TicTacToeSprite>();
+				sprite.i = r;
+				sprite.j = c;
 				sprite.game = game;
 			}
 		}

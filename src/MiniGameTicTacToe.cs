@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Tic-tac-toe view. The three sprite arrays are the board columns, indexed by row.
+/// Tic-tac-toe view. The three sprite arrays are the board rows, indexed by column.
 /// </summary>
 public class MiniGameTicTacToe : ControllerMiniGame
 {

@@ -31,7 +31,7 @@ public class FourInARowTests : SceneTest
 		Assert.Equal(new[] { 0, 0 }, new[] { first.i, first.j });
 		Assert.Single(Discs(), d => d.color == 2);
 
-		for (int n = 0; !Lines.Contains("sound: win"); n++)
+		for (int n = 0; n < 42 && !Lines.Contains("sound: win"); n++)
 		{
 			Host.Tap(114 + 90 * (n % 7), 512);
 			UnityEngine.Engine.Run(1.2f);

@@ -5,6 +5,7 @@ using Xunit;
 
 public class TicTacToeTests : SceneTest
 {
+	/// <summary>Cell n is column n / 3, row n % 3 from the top.</summary>
 	private static string[] Marks()
 	{
 		return Enumerable.Range(0, 9).Select(n => Get<tk2dSprite>("Cell_" + n / 3 + "_" + n % 3).spriteName).ToArray();
@@ -13,6 +14,14 @@ public class TicTacToeTests : SceneTest
 	private static void TapCell(int n)
 	{
 		Host.Tap(234 + 150 * (n / 3), 662 - 150 * (n % 3));
+	}
+
+	/// <summary>The marks of the cells that the win line passes over, from its start to where it ends.</summary>
+	private static string[] MarksUnderLine()
+	{
+		Vector3 from = Get<TweenPosition>("Line").from, to = Engine.Find("Line").transform.localPosition;
+		return Enumerable.Range(0, 9).Where(n => Enumerable.Range(0, 101).Select(k => Vector3.Lerp(from, to, k / 100f)).Any(p =>
+			Vector3.Distance(new Vector3(p.x, p.y, 0), Engine.Find("Cell_" + n / 3 + "_" + n % 3).transform.localPosition) < 20)).Select(n => Marks()[n]).ToArray();
 	}
 
 	[Fact]
@@ -25,20 +34,30 @@ public class TicTacToeTests : SceneTest
 		TapCell(0);
 		Assert.Equal(2, Marks().Count(m => m != string.Empty));
 
-		while (!Lines.Contains("sound: win"))
-		{
-			TapCell(System.Array.IndexOf(Marks(), string.Empty));
-			Engine.Run(1.2f);
-		}
-		string result = Get<tk2dTextMesh>("SolvedText").text;
-		Assert.Contains(result, new[] { "You Won", "You Lost", "Game Draw" });
-		Assert.True(Shown("DialogComplete"));
-		Assert.Equal(result != "Game Draw", Get<TrailRenderer>("Line").enabled);
+		// The computer answers in the middle column and completes it.
+		TapCell(6);
+		TapCell(2);
+		Engine.Run(1.2f);
+		AssertComplete("You Lost");
+		Assert.Equal(new[] { "0", "0", "0" }, MarksUnderLine());
+		Assert.True(Get<TrailRenderer>("Line").enabled);
 
 		string[] before = Marks();
-		int free = System.Array.IndexOf(before, string.Empty);
-		if (free >= 0) TapCell(free);
+		TapCell(System.Array.IndexOf(before, string.Empty));
 		Assert.Equal(before, Marks());
+	}
+
+	[Fact]
+	public void RowAndDiagonalWinsDrawTheLineOverTheirCells()
+	{
+		foreach (int[] taps in new[] { new[] { 4, 2, 1 }, new[] { 5, 1, 2 }, new[] { 0, 1, 3 } })
+		{
+			UnityEngine.Random.seed = 7;
+			Host.Start("MiniGameTicTacToe");
+			foreach (int n in taps) TapCell(n);
+			Engine.Run(1.2f);
+			Assert.Equal(new[] { "0", "0", "0" }, MarksUnderLine());
+		}
 	}
 
 	/// <summary>
@@ -71,7 +90,7 @@ public class TicTacToeTests : SceneTest
 		TicTacGame game = ComputerToMove(new[,] { { 0, 1, 0 }, { 0, 1, 0 }, { 2, 0, 0 } });
 		Assert.False(game.isEmptyCell(2, 1));
 		Assert.False(game.isFinished);
-		Assert.Equal("0", Get<tk2dSprite>("Cell_1_2").spriteName);
+		Assert.Equal("0", Get<tk2dSprite>("Cell_2_1").spriteName);
 	}
 
 	[Fact]
