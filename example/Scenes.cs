@@ -225,14 +225,18 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The maze's 15 by 21 cells of 40 units start at screen (84, 92).
+	/// The maze's 15 by 21 posts, 40 units apart, start at screen (104, 112); the ball runs in the
+	/// 14 by 20 cells between them, cell (a, b) centred at screen (124 + 40 a, 132 + 40 b).
 	/// </summary>
 	public static void Mazes()
 	{
 		MiniGameMazes game = Shell<MiniGameMazes>();
 		game.parent = Obj("Board", null, 84, 92, -1).transform;
+		// Wall pieces half a cell long, from a post at a cell's corner to the middle of its edge.
 		game.mazeLeftPrefab = Prefab("MazeLeft", "maze_left");
+		Box(game.mazeLeftPrefab, 6, 20);
 		game.mazeTopPrefab = Prefab("MazeTop", "maze_top");
+		Box(game.mazeTopPrefab, 20, 6);
 		game.mazeBallPrefab = Prefab("MazeBall", "ball");
 		Box(game.mazeBallPrefab, 30, 30);
 		game.mazeBallPrefab.AddComponent<Rigidbody>();

@@ -106,25 +106,68 @@ public class SlidersAndMazesTests : SceneTest
 		Assert.Equal(At(board, near), At(Board(), gap));
 	}
 
+	/// <summary>
+	/// The cells from the ball's to the star's along the open passages of the built maze. Cell
+	/// (a, b), centred at (40 + 40 a, 40 + 40 b), lies between the maze's posts (a, b) and
+	/// (a + 1, b + 1): the wall on its right is post (a + 1, b)'s DOWN piece, the one above it post
+	/// (a, b + 1)'s RIGHT piece.
+	/// </summary>
+	private static List<Vector3> Passage(int[,] posts, Vector3 from, Vector3 to)
+	{
+		(int, int) start = ((int)from.x / 40 - 1, (int)from.y / 40 - 1);
+		Dictionary<(int, int), (int, int)> back = new Dictionary<(int, int), (int, int)> { [start] = start };
+		Queue<(int a, int b)> queue = new Queue<(int, int)>(back.Keys);
+		while (queue.Count > 0)
+		{
+			(int a, int b) = queue.Dequeue();
+			List<(int, int)> open = new List<(int, int)>();
+			if ((posts[a + 1, b] & Maze.DOWN) == 0) open.Add((a + 1, b));
+			if ((posts[a, b] & Maze.DOWN) == 0) open.Add((a - 1, b));
+			if ((posts[a, b + 1] & Maze.RIGHT) == 0) open.Add((a, b + 1));
+			if ((posts[a, b] & Maze.RIGHT) == 0) open.Add((a, b - 1));
+			foreach ((int, int) next in open)
+				if (back.TryAdd(next, (a, b))) queue.Enqueue(next);
+		}
+		List<Vector3> path = new List<Vector3>();
+		for ((int a, int b) cell = ((int)to.x / 40 - 1, (int)to.y / 40 - 1); cell != start; cell = back[cell])
+			path.Insert(0, new Vector3(40 + 40 * cell.a, 40 + 40 * cell.b, from.z));
+		return path;
+	}
+
 	[Fact]
-	public void MazeBallRollsWithTheTiltToTheStar()
+	public void MazeBallRollsAlongTheBuiltPassagesToTheStarAndStopsAtWalls()
 	{
 		Host.Start("MiniGameMazes");
 		Transform ball = Engine.Find("MazeBall(Clone)").transform;
-		Transform star = Engine.Find("MazeStar").transform;
-		Vector3 start = ball.position;
-		Vector3 toStar = star.position - start;
-		Assert.True(Mathf.Abs(toStar.x) == 520 && Mathf.Abs(toStar.y) == 760);
+		Vector3 start = ball.localPosition, star = Engine.Find("MazeStar").transform.localPosition;
+		Assert.True(Mathf.Abs(star.x - start.x) == 520 && Mathf.Abs(star.y - start.y) == 760);
+
+		// Pulled away from the star, into the two walls of its corner, the ball stays in its cell.
+		Host.Execute("tilt " + (start.x - star.x) + " " + (start.y - star.y) + " 0");
+		Engine.Run(1f);
+		Assert.True(Vector3.Distance(start, ball.localPosition) < 3);
 
 		Host.Send("Game", "OnSkipClick");
-		Host.Execute("tilt " + toStar.x + " " + toStar.y + " 0");
+		Vector3 paused = ball.localPosition;
+		Host.Execute("tilt " + (star.x - start.x) + " " + (star.y - start.y) + " 0");
 		Assert.Equal(Vector3.zero, Physics.gravity);
-		Assert.Equal(start, ball.position);
-
+		Assert.Equal(paused, ball.localPosition);
 		Host.Send("Game", "OnSkipCancel");
-		Assert.Equal(2000f, Physics.gravity.magnitude, 1);
-		Engine.Run(2.5f);
-		Assert.Equal("Solved!", Get<tk2dTextMesh>("SolvedText").text);
+
+		// Steered to each cell of the way in turn by tilting towards it, braking as it nears.
+		MiniGameMazes game = Get<MiniGameMazes>("Game");
+		Maze maze = (Maze)typeof(MiniGameMazes).GetField("maze", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game);
+		Rigidbody body = ball.GetComponent<Rigidbody>();
+		foreach (Vector3 cell in Passage(maze.maze, start, star))
+		{
+			for (int frame = 0; frame < 120 && Vector3.Distance(cell, ball.localPosition) > 2; frame++)
+			{
+				Engine.Tilt((cell - ball.localPosition) * 8 - body.velocity);
+				Engine.Step();
+			}
+		}
+		Engine.Run(1.2f);
+		AssertComplete("Solved!");
 	}
 
 	[Fact]

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics and camera: box colliders placed by their transforms, raycasts
-// along +z, rigidbodies that fall with gravity (no collision response) and trigger enters; an
+// along +z, rigidbodies that fall with gravity and stop at solid boxes, and trigger enters; an
 // orthographic camera with one world unit per screen pixel.
 using System.Collections.Generic;
 using System.Linq;
@@ -59,7 +59,9 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Each step its velocity grows by gravity and moves the body; a body at rest with no gravity
-	/// falls asleep until woken.
+	/// falls asleep until woken. A body with a collider doesn't move into another solid (not
+	/// trigger) box: the part of its velocity that would take it in is dropped, x and y apart, so
+	/// that it slides along a wall.
 	/// </summary>
 	public class Rigidbody : Component
 	{
@@ -73,8 +75,39 @@ namespace UnityEngine
 		{
 			if (sleeping) return;
 			velocity += Physics.gravity * dt;
-			transform.position += velocity * dt;
+			Vector3 move = velocity * dt;
+			Collider own = collider;
+			if (own != null && own.Live)
+			{
+				Bounds from = own.bounds;
+				float reach = Mathf.Abs(move.x) + Mathf.Abs(move.y);
+				List<Bounds> solid = Physics.Colliders().Where(c => !c.isTrigger && c != own).Select(c => c.bounds)
+					.Where(b => !Overlap(from, b, 0) && Overlap(from, b, reach)).ToList();
+				// In steps of at most one unit, so that a fast body can't pass through a thin wall.
+				int steps = (int)System.Math.Ceiling(System.Math.Max(Mathf.Abs(move.x), Mathf.Abs(move.y))) + 1;
+				Vector3 done = Vector3.zero;
+				for (int i = 0; i < steps; i++)
+				{
+					if (Free(from, done + new Vector3(move.x / steps, 0, 0), solid)) done.x += move.x / steps;
+					else move.x = velocity.x = 0;
+					if (Free(from, done + new Vector3(0, move.y / steps, 0), solid)) done.y += move.y / steps;
+					else move.y = velocity.y = 0;
+				}
+				move = new Vector3(done.x, done.y, move.z);
+			}
+			transform.position += move;
 			sleeping = velocity == Vector3.zero && Physics.gravity == Vector3.zero;
+		}
+
+		private static bool Overlap(Bounds a, Bounds b, float margin)
+		{
+			return a.min.x - margin < b.max.x && b.min.x < a.max.x + margin && a.min.y - margin < b.max.y && b.min.y < a.max.y + margin;
+		}
+
+		private static bool Free(Bounds from, Vector3 offset, List<Bounds> solid)
+		{
+			Bounds moved = new Bounds(from.center + offset, from.size);
+			return !solid.Any(b => Overlap(moved, b, 0));
 		}
 	}
 
