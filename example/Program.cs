@@ -1,5 +1,5 @@
 // The example host: loads a scene and plays Unity's part for it, one command a line from standard
-// input (tap, drag, key, tilt, wait, send, pref, dump), running frames of 1/60 s around each.
+// input (tap, drag, key, tilt, wait, send, pref, screen, dump), running frames of 1/60 s around each.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,9 +24,9 @@ public static class Host
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			// Prefs given before any other command are there before the scene starts, as a device
-			// keeps them from an earlier run.
-			if (!loaded && !line.TrimStart().StartsWith("pref"))
+			// Prefs and the screen size given before any other command are there before the scene
+			// starts, as a device keeps them from an earlier run.
+			if (!loaded && !line.TrimStart().StartsWith("pref") && !line.TrimStart().StartsWith("screen"))
 			{
 				Start(args[0]);
 				loaded = true;
@@ -63,6 +63,7 @@ public static class Host
 			case "wait": Engine.Run(n[0]); break;
 			case "send": Send(words[1], words[2], words.Skip(3).ToArray()); break;
 			case "pref": PlayerPrefs.SetInt(words[1], (int)n[1]); break;
+			case "screen": Engine.SetScreen((int)n[0], (int)n[1]); break;
 			case "dump": Console.Write(Dump()); break;
 			default: Console.WriteLine("error: unknown command " + words[0]); break;
 		}
@@ -149,13 +150,20 @@ public static class Host
 		return w == words.Length ? values.ToArray() : null;
 	}
 
-	/// <summary>Each active object: name, local position, sprite name, text.</summary>
+	/// <summary>
+	/// Each active object: name, local position, rotation and scale where they aren't zero and one,
+	/// sprite name, the picture on its material, text.
+	/// </summary>
 	public static string Dump()
 	{
 		StringBuilder text = new StringBuilder();
 		foreach (GameObject go in Engine.Scene.Where(o => o.activeInHierarchy))
 		{
 			text.Append(go.name).Append(' ').Append(go.transform.localPosition);
+			if (go.transform.eulerAngles != Vector3.zero) text.Append(" rotation=").Append(go.transform.eulerAngles);
+			if (go.transform.localScale != Vector3.one) text.Append(" scale=").Append(go.transform.localScale);
+			Texture picture = go.renderer == null ? null : go.renderer.material.mainTexture;
+			if (picture != null) text.Append(" texture=").Append(picture.name);
 			tk2dSprite sprite = go.GetComponent<tk2dSprite>();
 			if (sprite != null) text.Append(" sprite=").Append(sprite.spriteName);
 			tk2dTextMesh mesh = go.GetComponent<tk2dTextMesh>();

@@ -26,8 +26,11 @@ public class CardGameTests : SceneTest
 		Assert.All(pairs, p => Assert.Single(p.Select(c => c.icon.renderer.material.mainTexture.name).Distinct()));
 		Assert.Equal(10, cards.Select(c => c.icon.renderer.material.mainTexture.name).Distinct().Count());
 
-		TapCard(pairs[0].First());
-		Assert.True(FaceUp(pairs[0].First()));
+		MemorySprite first = pairs[0].First();
+		TapCard(first);
+		Assert.True(FaceUp(first));
+		Assert.Contains(first.name + " " + first.transform.localPosition + " rotation=(0, 180, 0)", Host.Dump());
+		Assert.Contains("Icon (0, 0, -1) texture=" + first.icon.renderer.material.mainTexture.name, Host.Dump());
 		TapCard(pairs[1].First());
 		Assert.Equal(new[] { "sound: click", "sound: click", "sound: error" }, Lines.Where(l => l.StartsWith("sound")).ToArray());
 		Engine.Run(0.5f);

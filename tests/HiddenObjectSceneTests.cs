@@ -70,12 +70,12 @@ public class HiddenObjectSceneTests : SceneTest
 	[Fact]
 	public void AlignmentAndAntiscaleFollowTheScreensAspect()
 	{
-		Engine.SetScreen(800, 1280);
+		Host.Execute("screen 800 1280");
 		Host.Start("SceneGame");
 		Assert.Equal(new Vector3(50 * 1.2f + 10, 620, -2), Engine.Find("AlignLeft").transform.localPosition);
 		Assert.Equal(new Vector3(768 - 50 * 1.2f - 10 + 200, 600, -2), Engine.Find("AlignRight").transform.localPosition);
 		Assert.Equal(1.2f, Get<tk2dSprite>("AntiscaleSprite").scale.x, 3);
-		Assert.Equal(1.2f, Engine.Find("AntiscalePlain").transform.localScale.x, 3);
+		Assert.Contains("AntiscalePlain (384, 700, -2) scale=(1.2, 1, 1)", Host.Dump());
 	}
 
 	[Fact]
