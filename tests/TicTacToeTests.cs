@@ -6,9 +6,14 @@ using Xunit;
 public class TicTacToeTests : SceneTest
 {
 	/// <summary>Cell n is column n / 3, row n % 3 from the top.</summary>
+	private static GameObject Cell(int n)
+	{
+		return Engine.Find("Cell_" + n / 3 + "_" + n % 3);
+	}
+
 	private static string[] Marks()
 	{
-		return Enumerable.Range(0, 9).Select(n => Get<tk2dSprite>("Cell_" + n / 3 + "_" + n % 3).spriteName).ToArray();
+		return Enumerable.Range(0, 9).Select(n => Cell(n).GetComponent<tk2dSprite>().spriteName).ToArray();
 	}
 
 	private static void TapCell(int n)
@@ -20,8 +25,13 @@ public class TicTacToeTests : SceneTest
 	private static string[] MarksUnderLine()
 	{
 		Vector3 from = Get<TweenPosition>("Line").from, to = Engine.Find("Line").transform.localPosition;
-		return Enumerable.Range(0, 9).Where(n => Enumerable.Range(0, 101).Select(k => Vector3.Lerp(from, to, k / 100f)).Any(p =>
-			Vector3.Distance(new Vector3(p.x, p.y, 0), Engine.Find("Cell_" + n / 3 + "_" + n % 3).transform.localPosition) < 20)).Select(n => Marks()[n]).ToArray();
+		Vector3[] stroke = Enumerable.Range(0, 101).Select(k => Vector3.Lerp(from, to, k / 100f)).Select(p => new Vector3(p.x, p.y, 0)).ToArray();
+		string[] marks = Marks();
+		return Enumerable.Range(0, 9).Where(n =>
+		{
+			Vector3 cell = Cell(n).transform.localPosition;
+			return stroke.Any(p => Vector3.Distance(p, cell) < 20);
+		}).Select(n => marks[n]).ToArray();
 	}
 
 	[Fact]
