@@ -64,6 +64,9 @@ public class Maze
         int[,] move = new int[,] { {0,-1}, {-1,0}, {1,0}, {0,1} };
         int x, y;
         System.Random r = new System.Random();
+        // The walk that carved each cell, so a walk that comes back onto its own path goes on.
+        int[,] walkOf = new int[cols, rows];
+        int walk = 0;
 
         while(unused > 0) {
             // Since the border is non-zero, this only ever picks an interior cell that is not yet
@@ -75,6 +78,7 @@ public class Maze
             for(int i = 0; i < 20; i++)
                 rh[i] = 0;
             unused--;
+            walkOf[x, y] = ++walk;
             while(true) {
                 // Shifts history left one step, dropping the oldest direction.
                 for(int i = 0; i < 19; i++)
@@ -96,15 +100,18 @@ public class Maze
                 maze[x, y] |= 1 << d;
                 x += move[d, 0];
                 y += move[d, 1];
-                // Reaching a cell that already had openings ends the walk; the loop cannot leave
-                // the grid because the border cells are never blank.
+                // Reaching a cell that was in the maze before this walk ends it; the loop cannot
+                // leave the grid because the border cells are never blank.
+                bool own = walkOf[x, y] == walk;
                 bool old = maze[x, y] != 0;
                 maze[x, y] |= 1 << (d ^ 3);
-                if(old)
+                if(old && !own)
                     break;
                 // Each newly reached blank cell is counted off, so the outer loop ends once every
                 // interior cell is connected.
-                unused--;
+                if(!own)
+                    unused--;
+                walkOf[x, y] = walk;
             }
         }
     }

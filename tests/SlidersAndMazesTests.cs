@@ -170,11 +170,16 @@ public class SlidersAndMazesTests : SceneTest
 		AssertComplete("Solved!");
 	}
 
-	[Fact]
-	public void MazeConnectsEveryCellWithTwoWayPassages()
+	/// <summary>
+	/// The game's size, and a large one where a walk can come back round onto its own path.
+	/// </summary>
+	[Theory]
+	[InlineData(21, 15)]
+	[InlineData(500, 500)]
+	public void MazeConnectsEveryCellWithTwoWayPassages(int rows, int cols)
 	{
 		int[,] move = { { 0, -1 }, { -1, 0 }, { 1, 0 }, { 0, 1 } };
-		Maze maze = new Maze(21, 15);
+		Maze maze = new Maze(rows, cols);
 		HashSet<(int, int)> reached = new HashSet<(int, int)> { (0, 0) };
 		Queue<(int x, int y)> queue = new Queue<(int, int)>(reached);
 		while (queue.Count > 0)
@@ -188,6 +193,6 @@ public class SlidersAndMazesTests : SceneTest
 				if (reached.Add((nx, ny))) queue.Enqueue((nx, ny));
 			}
 		}
-		Assert.Equal(21 * 15, reached.Count);
+		Assert.Equal(rows * cols, reached.Count);
 	}
 }
