@@ -142,9 +142,7 @@ public class DraggablePanel : MonoBehaviour  {
 
 	            if (touch.fingerId == finger1_id) {
 					if (touch.phase == TouchPhase.Began) {
-						// The ray uses Input.mousePosition, not the touch, so on devices it
-						// follows Unity's emulated mouse.
-						Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+						Ray ray = Camera.main.ScreenPointToRay(touch.position);
 	                    RaycastHit hit;
 	                    if(gameObject.collider.Raycast(ray, out hit, 1000f)){
 	                        // A second raycast that stops just short of this panel's hit; any
@@ -166,7 +164,7 @@ public class DraggablePanel : MonoBehaviour  {
 
 	            if (touch.fingerId == finger2_id) {
 					if (touch.phase == TouchPhase.Began) {
-						Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+						Ray ray = Camera.main.ScreenPointToRay(touch.position);
 	                    RaycastHit hit;
 	                    if(gameObject.collider.Raycast(ray, out hit, 1000f)){
 	                        bool block = Physics.Raycast(ray, hit.distance - 0.01f);
@@ -229,9 +227,9 @@ public class DraggablePanel : MonoBehaviour  {
 		if (currentScale.y < minScale) { currentScale.y = minScale; }		
 		transform.localScale = Vector3.Lerp(transform.localScale, currentScale, Time.deltaTime * 20);
 		
-		// Button zoom only while no finger is active; it changes the scale by about one unit per
-		// second within the zoom limits.
-		if (mode == NONE) {
+		// Button zoom only while no finger is active and not in black mode; it changes the scale by
+		// about one unit per second within the zoom limits.
+		if (mode == NONE && !blackMode) {
 			if (zoomDir == 1) {
 				move(currentPosition.x, currentPosition.y, Mathf.Min(ZOOM_MAX, currentScale.x + Time.deltaTime));
 			} else if (zoomDir == -1) {
@@ -412,16 +410,18 @@ public class DraggablePanel : MonoBehaviour  {
     }
 	
 	/// <summary>
-	/// Snaps rather than eases back to the default view, writing both target and transform.
+	/// Snaps rather than eases back to the default view, writing both target and transform (the
+	/// overlay's in black mode).
 	/// </summary>
 	public void Reset() {
         setScale(minScale);
 		if (blackMode) {
 			setXY(0, 0);
+			black.localPosition = currentPosition;
 		} else {
 			setXY(300, 512);
+			transform.localPosition = currentPosition;
 		}
-		transform.localPosition = currentPosition;
 		transform.localScale = currentScale;
     }
 }

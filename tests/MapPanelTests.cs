@@ -86,6 +86,10 @@ public class MapPanelTests : SceneTest
 			Assert.Equal(new Vector3(300, 512, 0), Panel.localPosition);
 			Pinch(100, 400);
 			Assert.Equal(1f, Panel.localScale.x);
+
+			Host.Send("MapPanel", "Reset");
+			Assert.Equal(new Vector3(0, 0, -6), Engine.Find("Black").transform.localPosition);
+			Assert.Equal(new Vector3(300, 512, 0), Panel.localPosition);
 		}
 		finally
 		{
