@@ -216,7 +216,7 @@ public class AggressivePlayer : Player
 		
 		// With no scores at all, a random column is chosen in place of the middle.
 		if (total == 0) {
-			BestMoveIndex = RND.Range(0, 6);
+			BestMoveIndex = RND.Range(0, 7);
 		}
 		return BestMoveIndex;
 	}

@@ -8,14 +8,14 @@ public class Crittercism : MonoBehaviour
     /// </summary>
     public bool Initialize(string app_id)
     {
-        AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
+        using AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
         return cls.CallStatic<bool>("initCrittercism", app_id);
     }
 
     public bool CrashTest()
     {
         Application.CancelQuit();
-        AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
+        using AndroidJavaClass cls = new AndroidJavaClass("com.brinerel.unitymessaging.UnityMessaging");
         return cls.CallStatic<bool>("testCrash");
     }
 }

@@ -139,7 +139,7 @@ public class DefensivePlayer : Player
 		// A total of zero means no opponent disc touches any landing cell, as on an empty board,
 		// so a random column is chosen.
 		if (total == 0) {
-			BestMoveIndex = RND.Range(0, 6);
+			BestMoveIndex = RND.Range(0, 7);
 		}
 		return BestMoveIndex;
 	}

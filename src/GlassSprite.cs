@@ -14,7 +14,7 @@ public class GlassSprite : MonoBehaviour {
 	public void Show() {
 		gameObject.SetActive(true);
 		active = true;
-		// Each Show queues its own Hide, so earlier calls can hide a later showing early.
+		CancelInvoke("Hide");
 		Invoke("Hide", 5);
 	}
 	

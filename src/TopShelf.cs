@@ -145,9 +145,9 @@ public class TopShelf : MonoBehaviour {
 		{					
 			if(IsOpened())
 			{
-				// Otherwise it is a drag: moving more than 5 flips the state, and a smaller move
-				// keeps it.
-				if(Vector3.Distance(startPosition,currentPosition) > 5)
+				// Otherwise it is a drag: moving the shelf more than 5 from where it rested flips
+				// the state, and a smaller move keeps it.
+				if(Mathf.Abs(currentPosition.y - OPENED_Y) > 5)
 				{
 					Close();
 				}
@@ -158,7 +158,7 @@ public class TopShelf : MonoBehaviour {
 			}
 			else
 			{
-				if(Vector3.Distance(startPosition,currentPosition) > 5)
+				if(Mathf.Abs(currentPosition.y - CLOSED_Y) > 5)
 				{
 					Open();
 				}

@@ -111,7 +111,7 @@ public class WidgetHorizontalScrollView : MonoBehaviour {
 				{			
 					if(touch.phase == TouchPhase.Began)
 					{
-						Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+						Ray ray = Camera.main.ScreenPointToRay(touch.position);
 						RaycastHit hit;
 						if(collider.Raycast(ray, out hit, 1000.0f))
 						{

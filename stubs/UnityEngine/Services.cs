@@ -147,7 +147,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip sound) { if (sound != null) Engine.Report("sound: " + sound.name); }
 	}
 
-	public class AndroidJavaClass
+	public class AndroidJavaClass : System.IDisposable
 	{
 		private readonly string className;
 
@@ -158,5 +158,7 @@ namespace UnityEngine
 			Engine.Report("java: " + className + "." + methodName + "(" + string.Join(", ", args.Select(a => "" + a)) + ")");
 			return default(T);
 		}
+
+		public void Dispose() { }
 	}
 }
