@@ -28,14 +28,14 @@ public class AggressivePlayer : Player
 		int me = b.next();
 		int other = 3 - me;
 
-		int[] Score_mat = new int[7];
-		for (int i = 0; i < 7; i++) {
+		int[] Score_mat = new int[GameBoard.BoardWidth];
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
 			Score_mat [i] = 0;
 		}
 		
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
 			// A column holding 6 discs is full and keeps a score of 0.
-			if (cols [i] == 6) {
+			if (cols [i] == GameBoard.BoardHeight) {
 				Score_mat [i] = 0;
 			} else {
 				// The state rows run top down, so a column with n discs takes its next disc at row
@@ -204,7 +204,7 @@ public class AggressivePlayer : Player
 		int BestMoveIndex = 3;  //set to the middle.
 		int total = 0;
 
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
 			// find the best
 			if (Score_mat [i] > BestMoveScore) {
 				BestMoveScore = Score_mat [i];
@@ -216,7 +216,7 @@ public class AggressivePlayer : Player
 		
 		// With no scores at all, a random column is chosen in place of the middle.
 		if (total == 0) {
-			BestMoveIndex = RND.Range(0, 7);
+			BestMoveIndex = RND.Range(0, GameBoard.BoardWidth);
 		}
 		return BestMoveIndex;
 	}

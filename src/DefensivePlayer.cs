@@ -30,13 +30,13 @@ public class DefensivePlayer : Player
 		int me = b.next();
 		int other = 3 - me;
 
-		int[] Score_mat = new int[7];
-		for (int i = 0; i < 7; i++) {
+		int[] Score_mat = new int[GameBoard.BoardWidth];
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
 			Score_mat [i] = 0;
 		}
 
-		for (int i = 0; i < 7; i++) {
-			if (cols [i] == 6) {
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
+			if (cols [i] == GameBoard.BoardHeight) {
 				Score_mat [i] = 0;
 			} else {
 				// Row where a disc dropped in this column lands, with rows counted from the top: 5
@@ -126,7 +126,7 @@ public class DefensivePlayer : Player
 		int BestMoveIndex = 3;  //set to the middle.
 		int total = 0;
 
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < GameBoard.BoardWidth; i++) {
 			// find the best
 			if (Score_mat [i] > BestMoveScore) {
 				BestMoveScore = Score_mat [i];
@@ -139,7 +139,7 @@ public class DefensivePlayer : Player
 		// A total of zero means no opponent disc touches any landing cell, as on an empty board,
 		// so a random column is chosen.
 		if (total == 0) {
-			BestMoveIndex = RND.Range(0, 7);
+			BestMoveIndex = RND.Range(0, GameBoard.BoardWidth);
 		}
 		return BestMoveIndex;
 	}

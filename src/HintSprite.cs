@@ -94,8 +94,7 @@ public class HintSprite : MonoBehaviour {
 		float d = 0;
 		position.z = -10;
 		
-		// The literal 12 must match COUNT and the length of both star arrays.
-		for (int i = 0; i < 12; i++) {
+		for (int i = 0; i < COUNT; i++) {
 			position.x = cx + RADIUS_MAX * Mathf.Cos(Mathf.Deg2Rad * d);
 			position.y = cy + RADIUS_MAX * Mathf.Sin(Mathf.Deg2Rad * d);
 			stars[i].localPosition = position;

@@ -25,32 +25,32 @@ public class MiniGameMazes : ControllerMiniGame
 		{
 			for (int j = 0; j < mazeWidth; j++)
 			{
-				int num = maze.maze[i,j];
-				if ((num & 1) != 0)
+				int cell = maze.maze[i,j];
+				if ((cell & Maze.UP) != 0)
 				{
 					GameObject tmp = GameObject.Instantiate(mazeLeftPrefab) as GameObject;
 					tmp.transform.parent = parent;
-					// Bit 1 and bit 8 both use the left-wall prefab, offset a quarter and three
+					// UP and DOWN both use the left-wall prefab, offset a quarter and three
 					// quarters of a cell along the second axis. With CELLSIZE 40, cell (2,3) puts
 					// them at (100,130) and (100,150).
 					tmp.transform.localPosition = new Vector3(i*CELLSIZE + CELLSIZE/2, j*CELLSIZE + CELLSIZE/4, -15);
 				}
-				if ((num & 8) != 0)
+				if ((cell & Maze.DOWN) != 0)
 				{
 					GameObject tmp = GameObject.Instantiate(mazeLeftPrefab) as GameObject;
 					tmp.transform.parent = parent;
 					tmp.transform.localPosition = new Vector3(i*CELLSIZE + CELLSIZE/2, j*CELLSIZE + CELLSIZE*3/4, -15);
 				}
-				if ((num & 4) != 0)
+				if ((cell & Maze.RIGHT) != 0)
 				{
 					GameObject tmp = GameObject.Instantiate(mazeTopPrefab) as GameObject;
 					tmp.transform.parent = parent;
 					
-					// Bits 4 and 2 use the top-wall prefab, offset along the first axis instead:
-					// cell (2,3) gives x 110 for bit 4 and 90 for bit 2.
+					// RIGHT and LEFT use the top-wall prefab, offset along the first axis instead:
+					// cell (2,3) gives x 110 for RIGHT and 90 for LEFT.
 					tmp.transform.localPosition = new Vector3(i*CELLSIZE + CELLSIZE*3/4, j*CELLSIZE + CELLSIZE/2, -15);
 				}
-				if ((num & 2) != 0)
+				if ((cell & Maze.LEFT) != 0)
 				{
 					GameObject tmp = GameObject.Instantiate(mazeTopPrefab) as GameObject;
 					tmp.transform.parent = parent;

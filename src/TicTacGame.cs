@@ -49,7 +49,7 @@ public class TicTacGame
 	/// </summary>
 	public void newGame() {
 		isFinished = false;
-		player = 1;
+		player = VALUE_X;
 
 		for (int i = 0; i < 3; i++)
 		{
@@ -123,7 +123,7 @@ public class TicTacGame
         {
             for (int j = 0; j < 3; j++)
             {
-                if (arr[i, j] == 0)
+                if (arr[i, j] == VALUE_EMPTY)
                 {
                     return false;
                 }
@@ -334,7 +334,7 @@ public class TicTacGame
         {
             for (int j = 0; j < 3; j++)
             {
-                if (arr[i, j] == 1 || arr[i, j] == 2)
+                if (arr[i, j] == VALUE_X || arr[i, j] == VALUE_O)
                 {
                     map_arr[i, j] = 0;
                 }
@@ -526,11 +526,11 @@ public class TicTacGame
 
         for (k = 0; k < 3; k++)
         {
-            if (arr[k, x] == 1)
+            if (arr[k, x] == VALUE_X)
             {
                 analysis_arr[6, 0]++;
             }
-            else if (arr[k, x] == 2)
+            else if (arr[k, x] == VALUE_O)
             {
                 analysis_arr[6, 1]++;
             }
@@ -542,11 +542,11 @@ public class TicTacGame
 
         for (k = 0; k < 3; k++)
         {
-            if (arr[k, x] == 1)
+            if (arr[k, x] == VALUE_X)
             {
                 analysis_arr[7, 0]++;
             }
-            else if (arr[k, x] == 2)
+            else if (arr[k, x] == VALUE_O)
             {
                 analysis_arr[7, 1]++;
             }
