@@ -59,7 +59,7 @@ public class Maze
     /// </summary>
     private void Generate() {
         // Holds the last 20 directions taken in this walk, newest at index 19.
-        int[] rh = new int[20];
+        int[] history = new int[20];
         // Move offsets follow the bit order: 0 up, 1 left, 2 right, 3 down.
         int[,] move = new int[,] { {0,-1}, {-1,0}, {1,0}, {0,1} };
         int x, y;
@@ -76,24 +76,24 @@ public class Maze
                 y = r.Next(rows);
             } while(maze[x, y] != 0);
             for(int i = 0; i < 20; i++)
-                rh[i] = 0;
+                history[i] = 0;
             unused--;
             walkOf[x, y] = ++walk;
             while(true) {
                 // Shifts history left one step, dropping the oldest direction.
                 for(int i = 0; i < 19; i++)
-                    rh[i] = rh[i + 1];
+                    history[i] = history[i + 1];
                 bool[] seen = new bool[4];
                 int d;
                 do {
                     do {
                         d = r.Next(4);
-                    } while(d == (rh[18] ^ 3));
-                    rh[19] = d;
+                    } while(d == (history[18] ^ 3));
+                    history[19] = d;
                     for(int i = 0; i < 4; i++)
                         seen[i] = false;
                     for(int i = 0; i < 20; i++)
-                        seen[rh[i]] = true;
+                        seen[history[i]] = true;
                 } while(seen[0] && seen[1] && seen[2] && seen[3]);
                 // Opens this cell toward d, then opens the next cell back toward the opposite
                 // side, so passages are always two-way.

@@ -85,26 +85,26 @@ public class MiniGameConnect : ControllerMiniGame
 					newobj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 					newball = newobj.GetComponent<ConnectBallSprite>();
 
-					var newobn = (GameObject)Instantiate(connectPrefab);
-					newobn.transform.parent = parent;
-					newobn.transform.localPosition = Center(current, pair);
+					var newConnector = (GameObject)Instantiate(connectPrefab);
+					newConnector.transform.parent = parent;
+					newConnector.transform.localPosition = Center(current, pair);
 					// The connector is placed relative to parent first, then reparented to the new
 					// ball so that destroying the ball also removes it.
-					newobn.transform.parent = newball.transform;
+					newConnector.transform.parent = newball.transform;
 					// Connectors lie vertically by default; a change in x means a horizontal step,
 					// so the sprite is turned 90 degrees.
 					if (current.x1 != pair.x1)
 					{
-						newobn.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
+						newConnector.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
 					}
-					TweenAlpha.Set(newobn, 0.0f);
-					var newta = TweenAlpha.Create(newobn);
+					TweenAlpha.Set(newConnector, 0.0f);
+					var newta = TweenAlpha.Create(newConnector);
 					newta.fromAlpha = 0.0f;
 					newta.toAlpha = 1.0f;
 					newta.duration = 0.250f;
 					newta.Play();
 
-					newball.connector = newobn;
+					newball.connector = newConnector;
 					newball.Init(ball.index, current, this);
 					balls[(int)current.x1, (int)current.y1] = newball;
 					way.Go(newball);
@@ -134,22 +134,22 @@ public class MiniGameConnect : ControllerMiniGame
 					        newobj.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 							newball = newobj.GetComponent<ConnectBallSprite>();
 
-							var newobn = (GameObject)Instantiate(connectPrefab);
-							newobn.transform.parent = parent;
-							newobn.transform.localPosition = Center(current, pair);
-							newobn.transform.parent = newball.transform;
+							var newConnector = (GameObject)Instantiate(connectPrefab);
+							newConnector.transform.parent = parent;
+							newConnector.transform.localPosition = Center(current, pair);
+							newConnector.transform.parent = newball.transform;
 							if (current.x1 != pair.x1)
 							{
-								newobn.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
+								newConnector.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
 							}
-							TweenAlpha.Set(newobn, 0.0f);
-							var newta = TweenAlpha.Create(newobn);
+							TweenAlpha.Set(newConnector, 0.0f);
+							var newta = TweenAlpha.Create(newConnector);
 							newta.fromAlpha = 0.0f;
 							newta.toAlpha = 1.0f;
 							newta.duration = 0.250f;
 							newta.Play();
 
-							newball.connector = newobn;
+							newball.connector = newConnector;
 							newball.Init(ball.index, current, this);
 							balls[(int)current.x1, (int)current.y1] = newball;
 							way.Go(newball);
@@ -163,22 +163,22 @@ public class MiniGameConnect : ControllerMiniGame
 						if (newball.main && !way.Contains(newball))
 						{
 							// create new ball and connector
-							var newobn = (GameObject)Instantiate(connectPrefab);
-							newobn.transform.parent = parent;
-							newobn.transform.localPosition = Center(current, pair);
-							newobn.transform.parent = newball.transform;
+							var newConnector = (GameObject)Instantiate(connectPrefab);
+							newConnector.transform.parent = parent;
+							newConnector.transform.localPosition = Center(current, pair);
+							newConnector.transform.parent = newball.transform;
 							if (current.x1 != pair.x1)
 							{
-								newobn.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
+								newConnector.transform.eulerAngles = new Vector3(0.0f, 0.0f, 90);
 							}
-							TweenAlpha.Set(newobn, 0.0f);
-							var newta = TweenAlpha.Create(newobn);
+							TweenAlpha.Set(newConnector, 0.0f);
+							var newta = TweenAlpha.Create(newConnector);
 							newta.fromAlpha = 0.0f;
 							newta.toAlpha = 1.0f;
 							newta.duration = 0.250f;
 							newta.Play();
 
-							newball.connector = newobn;
+							newball.connector = newConnector;
 							newball.Init(ball.index, current, this);
 							balls[(int)current.x1, (int)current.y1] = newball;
 							way.Go(newball);
@@ -281,7 +281,7 @@ public class MiniGameConnect : ControllerMiniGame
 	/// Turns a screen position into a grid cell. The result is clamped to 0..6 so that touches
 	/// outside the board still pick an edge cell and never index past the 7x7 arrays.
 	/// </summary>
-	private Vector2 Adept(Vector3 position)
+	private Vector2 CellAt(Vector3 position)
 	{
 		position.x -= 300.0f;
 		position.x /= parent.localScale.x;
@@ -297,18 +297,18 @@ public class MiniGameConnect : ControllerMiniGame
 	// A touch/click has started.
 	private void OnTouchDown(Vector3 position)
 	{
-		StartPath(Adept(position));
+		StartPath(CellAt(position));
 	}
 
 	// A touch/click has moved.
 	private void OnTouchMove(Vector3 position)
 	{
-		GoPath(Adept(position));
+		GoPath(CellAt(position));
 	}
 
 	// A touch/click has finished.
 	private void OnTouchUp(Vector3 position)
 	{
-		FinishPath(Adept(position));
+		FinishPath(CellAt(position));
 	}
 }

@@ -30,8 +30,8 @@ public class MiniGameLightsOut : ControllerMiniGame {
 				newButton.transform.localPosition = new Vector3 (x, y, -1);
 				Lamp newLamp = newButton.GetComponent<Lamp> ();
 				newLamp.Init (row, col);
-				tk2dButton butom = newButton.GetComponent<tk2dButton> ();
-				butom.ButtonPressedEvent += OnLampClick;
+				tk2dButton button = newButton.GetComponent<tk2dButton> ();
+				button.ButtonPressedEvent += OnLampClick;
 
 				// The column step grows slightly with each column: 100, 102, 104, 106 between the
 				// five lamps of a row.

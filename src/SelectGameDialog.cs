@@ -71,10 +71,10 @@ public class SelectGameDialog : MonoBehaviour
 	/// <summary>
 	/// Uniform x/y scales of 0.7, 0.8, 1 and 1.2. Z stays 1.
 	/// </summary>
-	private Vector3 scale06 = new Vector3(0.7f, 0.7f, 1.0f);
-	private Vector3 scale09 = new Vector3(0.8f, 0.8f, 1.0f);
+	private Vector3 scale07 = new Vector3(0.7f, 0.7f, 1.0f);
+	private Vector3 scale08 = new Vector3(0.8f, 0.8f, 1.0f);
 	private Vector3 scale1  = new Vector3(1.0f, 1.0f, 1.0f);
-	private Vector3 scale11 = new Vector3(1.2f, 1.2f, 1.0f);
+	private Vector3 scale12 = new Vector3(1.2f, 1.2f, 1.0f);
 		
 	void Awake()
 	{
@@ -272,50 +272,50 @@ public class SelectGameDialog : MonoBehaviour
 		{
 			lights1.SetActive(true);
 			
-			ScaleOn(buttonPlay1, scale11);
-			ScaleOff(buttonPlay2, scale09);
-			ScaleOff(buttonPlay3, scale09);
-			ScaleOff(buttonPlay4, scale09);
-			ScaleOff(buttonDismiss, scale06);
+			ScaleOn(buttonPlay1, scale12);
+			ScaleOff(buttonPlay2, scale08);
+			ScaleOff(buttonPlay3, scale08);
+			ScaleOff(buttonPlay4, scale08);
+			ScaleOff(buttonDismiss, scale07);
 		}
 		else if (animeMode == 2)
 		{
 			lights2.SetActive(true);
-			ScaleOff(buttonPlay1, scale09);
-			ScaleOn(buttonPlay2, scale11);
-			ScaleOff(buttonPlay3, scale09);
-			ScaleOff(buttonPlay4, scale09);
-			ScaleOff(buttonDismiss, scale06);
+			ScaleOff(buttonPlay1, scale08);
+			ScaleOn(buttonPlay2, scale12);
+			ScaleOff(buttonPlay3, scale08);
+			ScaleOff(buttonPlay4, scale08);
+			ScaleOff(buttonDismiss, scale07);
 		}
 		else if (animeMode == 3)
 		{
 			lights3.SetActive(true);
 			
-			ScaleOff(buttonPlay1, scale09);
-			ScaleOff(buttonPlay2, scale09);
-			ScaleOn(buttonPlay3, scale11);
-			ScaleOff(buttonPlay4, scale09);
-			ScaleOff(buttonDismiss, scale06);
+			ScaleOff(buttonPlay1, scale08);
+			ScaleOff(buttonPlay2, scale08);
+			ScaleOn(buttonPlay3, scale12);
+			ScaleOff(buttonPlay4, scale08);
+			ScaleOff(buttonDismiss, scale07);
 		}
 		else if (animeMode == 4)
 		{
 			lights4.SetActive(true);
 			
-			ScaleOff(buttonPlay1, scale09);
-			ScaleOff(buttonPlay2, scale09);
-			ScaleOff(buttonPlay3, scale09);
-			ScaleOn(buttonPlay4, scale11);
-			ScaleOff(buttonDismiss, scale06);
+			ScaleOff(buttonPlay1, scale08);
+			ScaleOff(buttonPlay2, scale08);
+			ScaleOff(buttonPlay3, scale08);
+			ScaleOn(buttonPlay4, scale12);
+			ScaleOff(buttonDismiss, scale07);
 		}
 		else if (animeMode == 5)
 		{
 			lightsDismiss.SetActive(true);
 			
-			ScaleOff(buttonPlay1, scale09);
-			ScaleOff(buttonPlay2, scale09);
-			ScaleOff(buttonPlay3, scale09);
-			ScaleOff(buttonPlay4, scale09);
-			ScaleOn(buttonDismiss, scale11);
+			ScaleOff(buttonPlay1, scale08);
+			ScaleOff(buttonPlay2, scale08);
+			ScaleOff(buttonPlay3, scale08);
+			ScaleOff(buttonPlay4, scale08);
+			ScaleOn(buttonDismiss, scale12);
 		}
 	}
 	
