@@ -198,11 +198,9 @@ public class DraggablePanel : MonoBehaviour  {
 		// Fling decay: velocity falls linearly from its start to zero over one second, then stops.
 		if (velocityX != 0 || velocityY != 0) {
 			float t = Time.time - startAnimeTime;
-			float ex = t;
-			
-			if (ex <= 1) {
-				velocityX = startVelocityX - startVelocityX * ex;
-				velocityY = startVelocityY - startVelocityY * ex;
+			if (t <= 1) {
+				velocityX = startVelocityX - startVelocityX * t;
+				velocityY = startVelocityY - startVelocityY * t;
 				move(getX() + velocityX, getY() + velocityY, getScaleX());
 			} else {
 				velocityX = 0;

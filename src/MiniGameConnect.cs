@@ -75,7 +75,7 @@ public class MiniGameConnect : ControllerMiniGame
 		{
 			if (Distance(current, pair) == 1)
 			{
-				var newball = balls[(int)current.x1, (int)current.y1];
+				var newball = balls[current.x1, current.y1];
 				if (newball == null)
 				{
 					// create new ball and connector
@@ -106,7 +106,7 @@ public class MiniGameConnect : ControllerMiniGame
 
 					newball.connector = newConnector;
 					newball.Init(ball.index, current, this);
-					balls[(int)current.x1, (int)current.y1] = newball;
+					balls[current.x1, current.y1] = newball;
 					way.Go(newball);
 					ball = newball;
 					pair = current;
@@ -151,7 +151,7 @@ public class MiniGameConnect : ControllerMiniGame
 
 							newball.connector = newConnector;
 							newball.Init(ball.index, current, this);
-							balls[(int)current.x1, (int)current.y1] = newball;
+							balls[current.x1, current.y1] = newball;
 							way.Go(newball);
 							ball = newball;
 							pair = current;
@@ -180,7 +180,7 @@ public class MiniGameConnect : ControllerMiniGame
 
 							newball.connector = newConnector;
 							newball.Init(ball.index, current, this);
-							balls[(int)current.x1, (int)current.y1] = newball;
+							balls[current.x1, current.y1] = newball;
 							way.Go(newball);
 							way.completed = true;
 							

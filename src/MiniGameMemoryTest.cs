@@ -37,7 +37,8 @@ public class MiniGameMemoryTest : ControllerMiniGame
 			g1.index = i;
 			// Image paths are "part1/NN" with NN zero-padded to two digits. part2 is incremented
 			// before use, so the numbers run from part2+1 to part2+10.
-			g2.index = i; 			Texture texture = Utils.SetSpriteTexture(g1.icon, string.Empty + part1 + "/" + (part2 > 9 ? "" + part2 : "0" + part2));
+			g2.index = i;
+			Texture texture = Utils.SetSpriteTexture(g1.icon, string.Empty + part1 + "/" + (part2 > 9 ? "" + part2 : "0" + part2));
 			Utils.SetSprite(g2.icon, string.Empty + part1 + "/" + (part2 > 9 ? "" + part2 : "0" + part2));
 			g1.SetTexture(texture);
 			g2.SetTexture(texture);

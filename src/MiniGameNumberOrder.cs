@@ -33,10 +33,9 @@ public class MiniGameNumberOrder : ControllerMiniGame
 		if (level != 0)
 		{
 			random = new List<int>();
-			int extra = level;
 			// From level 1 on, the shown numbers are drawn from 1..5+level. Only count of them are
 			// used, so there are gaps between them. At level 0 the numbers run 1..count exactly.
-			int maximum = 5 + extra;
+			int maximum = 5 + level;
 			for (var i = 1; i <= maximum; i ++)
 			{
 				random.Add(i);

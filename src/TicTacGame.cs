@@ -279,8 +279,6 @@ public class TicTacGame
         int num = 0;
         int[,] o = new int[9, 2];
         int rnd = 0;
-        int ret_x = 0;
-        int ret_y = 0;
 
         for (int i = 0; i < 3; i++)
         {
@@ -309,9 +307,7 @@ public class TicTacGame
         // A range of 0..9 then modulo num gives an uneven choice when num does not divide 10; with
         // num 4, indexes 0 and 1 are picked three times in ten, 2 and 3 twice.
         rnd = RND.Range(0, 10) % num;
-        ret_x = o[rnd, 0];
-        ret_y = o[rnd, 1];
-        comp_play(ret_x, ret_y);
+        comp_play(o[rnd, 0], o[rnd, 1]);
     }
 
     /// <summary>
@@ -483,7 +479,6 @@ public class TicTacGame
         int i, j;
         int k;
         int x;
-        int num;
 
         for (i = 0; i < 8; i++)
         {
